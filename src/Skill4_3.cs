@@ -1,0 +1,214 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using DG.Tweening;
+using DG.Tweening.Core;
+
+public class Skill4_3 : Skill
+{
+    public float time;
+    public Image mimage;
+    public Text mtext;
+    public GameObject _mtext;
+
+    private int number = 0;
+    private float Timenum;
+    public ShakeCamera shake;
+    bool isstarttime = true;
+
+   
+
+    public void StartSkill()
+    {
+        if (!isstarttime)
+        {
+            return;
+        }
+        if (!Getrestore())
+        {
+            return;
+        }
+        if (!Player.GetInstance().skillRole)
+        {
+            return;
+        }
+        music.SetMusic4(4);
+        _isRestore = false;
+        _mtext.SetActive(true);
+        Timenum = time;
+        isstarttime = false;
+        mtext.text = time.ToString();
+        mimage.fillAmount = 1;
+ 
+        Player.GetInstance().skillRole = false;
+
+        StartSkillAnimation(name);
+        StopAiBehavior();
+
+        Invoke("Sethure", huerTime);
+        Invoke("Restore", SkillTime);
+        Invoke("DateTime", 0.1f);
+        Invoke("CloseTX", 1.45f);
+        MoveTexiao();
+        SetMonsterHpScale(false);
+    }
+
+    private void SetMonsterHpScale(bool or)
+    {
+        ArrayList myRole = BattleManager.GetInstance().getPlayer();
+        GameObject parentRole = myRole[0] as GameObject;
+        BattleEntityAOI aoiparnet = parentRole.GetComponent<BattleEntityAOI>();
+        ArrayList list = aoiparnet.GetAOIList();
+        if (list.Count == 0)
+        {
+            aoiparnet.Scanning();
+            list = aoiparnet.GetAOIList();
+        }
+
+        for (int i = 0; i < list.Count; i++)
+        {
+            GameObject emery = list[i] as GameObject;
+            if (emery == null)
+            {
+                return;
+            }
+
+            if (Vector3.Distance(parentRole.transform.position, emery.transform.position) < 5)
+            {
+                emery.GetComponent<MostDead>().SetUIScale(or);
+            }
+        }
+
+    }
+
+    private void MoveTexiao()
+    {
+        Skill_Canera camera = GetPlayerObject().GetComponent<Skill_Canera>();
+        camera.CloseCamera(true);
+        camera.CloseUI(false);
+        camera.SetSkill4_3_2(true);
+        Time.timeScale = 0.5f;
+        Tweener move = texiao.GetSkill3().transform.DOMove(GetPlayerObject().GetComponent<SkillPosition>().GetRole2().transform.position, 0.5f);
+        move.onComplete = () =>
+        {
+             Time.timeScale = 1;
+            camera.SetSkill4_3_1(true);
+            camera.SetSkill4_3_2(false);
+            DouDong();
+            camera.CloseCamera(false);
+            camera.CloseUI(true);
+            SetMonsterHpScale(true);
+            SetGuaiHouTui();
+            Vector3 pos2 = GetPlayerObject().GetComponent<SkillPosition>().Getfeidao().transform.position;
+            Tweener _move = texiao.GetSkill3().transform.DOMove(pos2, 1);
+            _move.onComplete = () =>
+            {
+                texiao.GetSkill3().transform.DOMove(GetPlayerObject().GetComponent<SkillPosition>().GetRole().transform.position, 0.01f);
+            };
+          };
+        
+    }
+    private void DouDong()
+    {
+
+        shake.shakeLevel = 20;
+        shake.setShakeTime = 1f;
+        shake.shake();
+        ReDouDong();
+    }
+    private void ReDouDong()
+    {
+        shake.shakeLevel = 15;
+        shake.setShakeTime = 0.2f;
+    }
+
+    private void CloseTX()
+    {
+        Skill_Canera camera = GetPlayerObject().GetComponent<Skill_Canera>();
+        camera.SetSkill4_3_1(false);
+    }
+
+    private void SetGuaiHouTui()
+    {
+        ArrayList myRole = BattleManager.GetInstance().getPlayer();
+        GameObject parentRole = myRole[0] as GameObject;
+        BattleEntityAOI aoiparnet = parentRole.GetComponent<BattleEntityAOI>();
+        ArrayList list = aoiparnet.GetAOIList();
+        if (list.Count == 0)
+        {
+            aoiparnet.Scanning();
+            list = aoiparnet.GetAOIList();
+        }
+
+        for (int i = 0; i < list.Count; i++)
+        {
+            GameObject emery = list[i] as GameObject;
+            if (emery == null)
+            {
+                return;
+            }
+
+            if (Vector3.Distance(parentRole.transform.position, emery.transform.position) < 5)
+            {
+                OnTestPosition p = emery.GetComponent<OnTestPosition>();
+
+                emery.transform.DOMove(p.Gettest().transform.position, 0.2f).SetEase(Ease.OutSine);
+
+            }
+        }
+    }
+
+    private void Restore()
+    {
+        RestoreAiBehavior();
+        Player.GetInstance().skillRole = true;
+        _isRestore = true;
+    }
+
+    void SetPower()
+    {
+        Player player = Player.GetInstance();
+        int num = player.player_roleID - 1001;
+        int power = (int)(player.Roledata[num].data.role_Atk * player.Roledata[num].data.role_SkillXishu_3);
+        MinPower = (int)(power * 1.1f);
+        Maxower = (int)(power * 0.9f);
+    }
+
+    private void Sethure()
+    {
+        number++;
+        if (number >= hureNum)
+        {
+            SetPower();
+            harm.Skillround(test.Gettest().transform.position, MinPower, Maxower);
+            number = 0;
+            return;
+        }
+        SetPower();
+        harm.Skillround(test.Gettest().transform.position, MinPower, Maxower);
+        Invoke("Sethure", huerTime);
+    }
+
+    private void DateTime()
+    {
+
+        if (Timenum > 0.1f)
+        {
+            string str = Timenum.ToString("F1");
+            mtext.text = str;
+            Timenum -= 0.1f;
+
+            mimage.fillAmount = Timenum / time;
+            Invoke("DateTime", 0.1f);
+        }
+        else
+        {
+            mtext.text = "0.0";
+            isstarttime = true;
+            Timenum = 0;
+            mimage.fillAmount = 0;
+            _mtext.SetActive(false);
+            return;
+        }
+    }
+}
