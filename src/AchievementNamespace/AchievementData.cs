@@ -1,11 +1,9 @@
 /*
- * Defines achievement categories and two records. AchievementDate describes one achievement with
+ * Defines two records (the categories are in AchievementType.cs). AchievementDate describes one achievement with
  * its target number and reward, and AchievementSaveInfo stores a player's progress for one id.
  */
 using UnityEngine;
 namespace AchievementNamespace {
-	public enum  LeafType{Fighting,Multiple};//战斗叶子/多重叶子
-	public enum  AchievementType{Level,Success,Kill,BuyGold,UseGold};//类别
 }
 
 public struct AchievementDate  {

@@ -1,16 +1,13 @@
 /*
- * Declares the item enums in ItemNamespace and ItemDate, one item table row that includes box
- * reward fields. Enum values follow declaration order, so ItemType runs from Equip 0 to Gift 4.
+ * Declares ItemDate, one item table row that includes box reward fields. Its enums are the ones
+ * in ItemType.cs.
  */
 using UnityEngine;
 
 
 namespace ItemNamespace
 {
-    public enum ItemType { Equip, Prop, Material, Box, Gift };//装备 消耗品 材料 盒子
 
-    public enum AddAttribute { Attack, Hp, Armor, CriticalRate, DodgeRate, RestorationRate };//攻击力、HP、护甲、暴击、闪避、回复
-    public enum UseType{ sy,use,spend};//是否自用or使用or消耗
 }
 public struct ItemDate
 {
