@@ -18,7 +18,7 @@ public class SheZhi : MonoBehaviour {
     }
     public void CloseMusic()
     {
-        Player.GetInstance()._Listener.enabled = toggle.isOn;
+        Player.GetInstance()._Listener.enabled = !toggle.isOn;
         Player.GetInstance().StopMusic = toggle.isOn;
         if(Player.GetInstance().StopMusic)
         {
