@@ -33,7 +33,10 @@ public class SoldierAI_Dead : SoldierAI
         Player p = Player.GetInstance();
         BattleManager manager = BattleManager.GetInstance();
         manager.RemoveSoldier(soldier);
-        aiControl.StopAI();
+        if (aoi.Enable)   // 刚出生(Start之前)就被打死的怪物还没有AI可停
+        {
+            aiControl.StopAI();
+        }
         most.OnDead();
         gold.SetGold();
         SetExp();
