@@ -59,6 +59,7 @@ public class Buff : MonoBehaviour
         if (p.buffNumber[i] <= 0)
         {
             initbuff.buffbutton[i].SetActive(false);
+            p.selected[System.Array.IndexOf(p.selected, p.GameItem[i])] = 0;   // 用完: 不再带入下一场
         }
         p.GameBuffUseNumber++;
         AchievementStatic.instance.Set(AchievementType.SingleBattleItemUseNum, p.GameBuffUseNumber);
