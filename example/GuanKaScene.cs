@@ -53,7 +53,7 @@ public static class GuanKaScene
             b.itemID = id;
             b.xuanzhong = Kit.Obj("XuanZhong", b.gameObject, false);
         }
-        Kit.Add<OutScene>("OutScene").name = Scenes.MainUI;
+        Kit.Out("OutScene", Scenes.MainUI);
     }
 
     // A stage button prefab: GuanKaButton and the stage's number.

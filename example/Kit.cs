@@ -54,6 +54,19 @@ public static class Kit
         return go;
     }
 
+    // An OutScene button as the editor wires it: SetLoading, then OutScenes, so the way to the target
+    // scene passes through the Loading scene.
+    public static GameObject Out(string name, string target, bool active = true)
+    {
+        OutScene o = Add<OutScene>(name, null, active);
+        o.name = Scenes.Loading;
+        o.LoadingName = target;
+        Button b = o.gameObject.AddComponent<Button>();
+        b.onClick.AddListener(o.SetLoading);
+        b.onClick.AddListener(o.OutScenes);
+        return o.gameObject;
+    }
+
     // Missing art and sound: the Resources stand-in answers a blank placeholder named after the path.
     public static AudioClip Clip(string path)
     {

@@ -12,8 +12,7 @@ public static class MainUIScene
         Kit.Add<AudioSource>("Music3");
 
         // First-run overlays: the first leads to the stage select, the second to the hero panel.
-        GameObject xinshou1 = Kit.Obj("XinShou1", null, false);
-        xinshou1.AddComponent<OutScene>().name = Scenes.GuanKa;
+        GameObject xinshou1 = Kit.Out("XinShou1", Scenes.GuanKa, false);
         GameObject xinshou2 = Kit.Obj("XinShou2", null, false);
 
         // The hero panel, its tutorial hint and its buttons.
@@ -93,14 +92,14 @@ public static class MainUIScene
         Kit.Add<TanChuang>("LiBao1", shop)._object = packs[0];
         Kit.Add<TanChuang>("LiBao6", shop)._object = packs[5];
 
-        // Settings and about.
+        // Settings and about, with the menu's buttons that open them.
         GameObject shezhi = Kit.Obj("SheZhi", null, false);
-        shezhi.AddComponent<OnSheZhi>();
+        Kit.Add<Button>("SheZhiButton").onClick.AddListener(shezhi.AddComponent<OnSheZhi>().Open);
         SheZhi sz = shezhi.AddComponent<SheZhi>();
         sz.slider = Kit.Add<Slider>("Slider", shezhi);
         sz.slider.value = 1;
         sz.toggle = Kit.Add<Toggle>("Toggle", shezhi);
-        Kit.Add<Guanyu>("Guanyu", null, false);
+        Kit.Add<Button>("GuanyuButton").onClick.AddListener(Kit.Add<Guanyu>("Guanyu", null, false).OpenGuanYu);
 
         // Achievements: one page with a grid per tab; items come from the AchievementItem prefab.
         AchievementSet set = Kit.Add<AchievementSet>("AchievementSet", null, false);
@@ -112,6 +111,14 @@ public static class MainUIScene
         set.passThroughGrid = Page("PassThrough", s);
         set.premptLerp = Prompt("Tishi", s);
         set.text = Kit.Text("Zuan", s);
+        // A tab a page: it shows its page and hides the others.
+        GameObject[] pages = { set.otherGrid, set.fightingGrid, set.growUpGrid, set.passThroughGrid };
+        GameObject tabs = Kit.Obj("Tab", s);
+        foreach (GameObject grid in pages)
+            Kit.Add<Button>(grid.transform.parent.name, tabs).onClick.AddListener(() =>
+            {
+                foreach (GameObject g in pages) g.transform.parent.gameObject.SetActive(g == grid);
+            });
 
         // The achievement pop: ChangeScale grows it when one is completed.
         ChangeScale pop = Kit.Add<ChangeScale>("ChangeScale");
@@ -131,7 +138,7 @@ public static class MainUIScene
         Kit.Add<TanChuang>("ChengJiu", tan)._object = s;
         Kit.Add<TanChuang>("Movie", tan)._object = movie.gameObject;
 
-        Kit.Add<OutScene>("OutScene").name = Scenes.GuanKa;
+        Kit.Out("OutScene", Scenes.GuanKa);
     }
 
     // The hero panel UpDataWLW redraws (the main menu's and the stage select's).

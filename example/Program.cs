@@ -1,9 +1,11 @@
 // The start: boots the game on the stand-in engine, then runs typed input lines from stdin:
-// call <object path> <method> [argument], wait <seconds>, key <KeyCode>, show [object path], quit.
+// call <object path> <method> [argument], press <button path>, wait <seconds>, key <KeyCode>,
+// show [object path], quit. Typed input is a player's hands: it reaches only shown objects.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
@@ -52,11 +54,12 @@ public static class Program
             {
                 case "": break;
                 case "call" when w.Length >= 3: output = Call(w[1], w[2], w.Length > 3 ? w[3] : null); break;
+                case "press" when w.Length == 2: output = Press(w[1]); break;
                 case "wait" when w.Length == 2: Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "key" when w.Length == 2: Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); Engine.Step(); break;
                 case "show": output = Show(w.Length > 1 ? w[1] : null); break;
                 case "quit": Application.Quit(); break;
-                default: output = "usage: call <path> <method> [arg] | wait <seconds> | key <KeyCode> | show [path] | quit\n"; break;
+                default: output = "usage: call <path> <method> [arg] | press <path> | wait <seconds> | key <KeyCode> | show [path] | quit\n"; break;
             }
         }
         catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
@@ -68,51 +71,86 @@ public static class Program
         return output;
     }
 
-    // An active object by GameObject.Find, else (inactive ones too) by walking from a root.
+    // An active object by GameObject.Find, else (inactive ones too) by walking from the roots; a path
+    // part name[N] is the Nth sibling of that name, counting from 1.
     public static GameObject FindPath(string path)
     {
-        GameObject go = GameObject.Find(path);
+        GameObject go = path.Contains("[") ? null : GameObject.Find(path);
         if (go != null) return go;
-        string[] parts = path.Split(new[] { '/' }, 2);
-        foreach (GameObject root in Engine.Roots)
+        Transform t = Walk(Engine.Roots.Select(r => r.transform), path.Split('/'), 0);
+        return t == null ? null : t.gameObject;
+    }
+
+    static Transform Walk(IEnumerable<Transform> level, string[] parts, int k)
+    {
+        string name = parts[k];
+        int b = name.LastIndexOf('['), n;
+        if (b <= 0 || !name.EndsWith("]") || !int.TryParse(name.Substring(b + 1, name.Length - b - 2), out n)) n = 0;
+        else name = name.Substring(0, b);
+        IEnumerable<Transform> matches = level.Where(t => t.name == name);
+        if (n > 0) matches = matches.Skip(n - 1).Take(1);
+        foreach (Transform t in matches)
         {
-            if (root.name != parts[0]) continue;
-            Transform t = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
-            if (t != null) return t.gameObject;
+            Transform found = k == parts.Length - 1 ? t : Walk(t.Cast<Transform>(), parts, k + 1);
+            if (found != null) return found;
         }
         return null;
     }
 
-    // As a button press: the method on the object's scripts, its argument converted to the parameter's type.
+    // A shown object, or the one line that says why a player's hands can't reach it.
+    static string Refuse(string path, GameObject go)
+    {
+        if (go == null) return "no object " + path + "\n";
+        if (!go.activeInHierarchy) return "refused: " + path + " is not shown\n";
+        return null;
+    }
+
+    // As a button press or a tap: a public method of a shown object's scripts, its argument converted
+    // to the parameter's type. No scene's button reaches the Player object, and only the store answers.
     static string Call(string path, string method, string arg)
     {
         GameObject go = FindPath(path);
-        if (go == null) return "no object " + path + "\n";
-        foreach (MonoBehaviour c in go.GetComponentsInChildren<MonoBehaviour>(true))
+        string refused = Refuse(path, go);
+        if (refused != null) return refused;
+        if (go.transform.root.GetComponent<Player>() != null) return "refused: no scene's button reaches the Player object\n";
+        if (go.name == "libaook" && method.StartsWith("OnLibao")) return "refused: " + method + " is the store's answer, not a player's press\n";
+        foreach (MonoBehaviour c in go.GetComponentsInChildren<MonoBehaviour>())
         {
             if (c.gameObject != go) continue;
             MethodInfo m = null;
-            for (Type t = c.GetType(); t != null && m == null; t = t.BaseType)
-                m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
+                m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
             if (m == null) continue;
             ParameterInfo[] ps = m.GetParameters();
             object value = ps.Length == 0 || arg == null ? null : Convert.ChangeType(arg, ps[0].ParameterType, CultureInfo.InvariantCulture);
-            if (go.activeInHierarchy)
-            {
-                if (ps.Length == 0) go.SendMessage(method); else go.SendMessage(method, value);
-            }
-            else
-            {
-                // A button may call a script on an inactive object; SendMessage would not reach it.
-                try { m.Invoke(c, ps.Length == 0 ? null : new[] { value }); }
-                catch (TargetInvocationException e) { Engine.Errors.Add(c.GetType().Name + "." + method + ": " + e.InnerException); }
-            }
-            var roots = new List<GameObject>(Engine.Roots);
-            Engine.Step();
-            if (roots.Exists(r => r == null)) Engine.Step();   // a scene was loaded: its Start
+            try { m.Invoke(c, ps.Length == 0 ? null : new[] { value }); }
+            catch (TargetInvocationException e) { Engine.Errors.Add(c.GetType().Name + "." + method + ": " + e.InnerException); }
+            Frame();
             return "";
         }
-        return "no method " + method + " on " + path + "\n";
+        return "no public method " + method + " on " + path + "\n";
+    }
+
+    // A shown button's onClick, as the editor wired it.
+    static string Press(string path)
+    {
+        GameObject go = FindPath(path);
+        string refused = Refuse(path, go);
+        if (refused != null) return refused;
+        Button button = go.GetComponent<Button>();
+        if (button == null) return "no button on " + path + "\n";
+        try { button.onClick.Invoke(); }
+        catch (Exception e) { Engine.Errors.Add("Button " + path + ": " + e); }
+        Frame();
+        return "";
+    }
+
+    // The frame after a press; a second one when a scene was loaded (its Start).
+    static void Frame()
+    {
+        var roots = new List<GameObject>(Engine.Roots);
+        Engine.Step();
+        if (roots.Exists(r => r == null)) Engine.Step();
     }
 
     // The active objects under path (or all roots), one a line, indented, with their texts.

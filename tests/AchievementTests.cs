@@ -26,7 +26,8 @@ public class AchievementTests
     public void PanelListsTheAchievementsAndClaimsTheirRewards()
     {
         Player p = Game.Boot();
-        Game.Do("call Player SetXinShou", "key A");         // gold achievements 113-115 (1000, 5000, 10000)
+        p.SetXinShou();
+        Game.Do("key A");                                   // gold achievements 113-115 (1000, 5000, 10000)
         for (int k = 0; k < 10; k++) AchievementStatic.instance.Set(AchievementType.KillMonsterNum, 1);   // 1: 10 kills
         AchievementStatic.instance.Set(AchievementType.SingleBattleItemUseNum, 1);                          // 36: an item
         Game.Do("call TanChuang/ChengJiu OnOpenPanel", "call AchievementSet StartUpdate", "call AchievementSet SetAchievement");
@@ -41,6 +42,13 @@ public class AchievementTests
             all += grid.childCount;
         }
         Assert.Equal(144, all);
+        // A tab shows its page alone.
+        foreach (string tab in Tabs)
+        {
+            Game.Do("press AchievementSet/Tab/" + tab);
+            foreach (string t in Tabs) Assert.Equal(t == tab, Game.Shown("AchievementSet/" + t));
+        }
+        Game.Do("press AchievementSet/Tab/Other");
         Assert.Equal("10/30", Progress(p, "Fighting", 2));
         Assert.Equal("0/1", Progress(p, "GrowUp", 44));
         Assert.Equal("0/5", Progress(p, "Other", 125));
@@ -64,7 +72,7 @@ public class AchievementTests
         Assert.Equal(3, Game.Saved().achievementSaveInfo[114].isComplete);
         Assert.Equal(10, Game.Saved().zuan);
         // An item, then gold (which counts toward the gold achievements too).
-        Game.Do("call AchievementSet/Fighting/Grid/AchievementItem(Clone) OnClick");
+        Game.Do("press AchievementSet/Tab/Fighting", "call AchievementSet/Fighting/Grid/AchievementItem(Clone) OnClick");
         Assert.Equal(1, p.FingItemNum(500005));
         Game.Do("call AchievementSet/Fighting/Grid/AchievementItem(Clone) OnClick");
         Assert.Equal(13100, p.gold);
@@ -111,7 +119,7 @@ public class AchievementTests
         Assert.Equal(2, Info(p, 68).isComplete);
         Assert.Equal(1, Info(p, 69).isComplete);
         // A hero counts when it is the one unlocked (here by buying its pack).
-        Game.Do("call libaook OnLibao4 true");               // hero 1003
+        Game.Paid(4);                                        // hero 1003
         Assert.Equal(2, Info(p, 45).isComplete);
         Assert.Equal(1, Info(p, 44).isComplete);
         Assert.Equal(1, Info(p, 46).isComplete);
@@ -129,7 +137,7 @@ public class AchievementTests
     public void LoginDaysAndOnlineMinutesCount()
     {
         Player p = Game.Boot();
-        Game.Do("call Player SetXinShou");                  // the tutorial no longer clears achievements
+        p.SetXinShou();                                      // the tutorial no longer clears achievements
         Assert.Equal(DateTime.Now.Day, Game.Saved().oldTime_day);
 
         // Online minutes.

@@ -115,7 +115,7 @@ public class BattleEndTests
         d.GuankaID = 99;
         Game.Save(d);
         Player p = Game.Boot(restart: true);
-        Game.Do("call OutScene OutScenes");
+        Game.Out();
         Assert.Equal(99, p.UpGuankaID);
         Battle.Go();
         Win();
@@ -125,7 +125,7 @@ public class BattleEndTests
         Assert.Equal(1, s.guanka.Count(g => g.suo || g.tongguan));
         Assert.True(s.guanka[0].suo);
 
-        Game.Do("call OutScene OutScenes");
+        Game.Out();
         Assert.Equal(1, p.UpGuankaID);
         Battle.Go();
         Soldier m = Battle.Monsters[0];                      // stage 1's monster 1 x 1.5
@@ -209,7 +209,8 @@ public class BattleEndTests
     {
         Player p = Game.Boot();
         UnityEngine.Random.InitState(2);
-        Game.Do("call OutScene OutScenes", "call GoGame OnGame");
+        Game.Out();
+        Game.Do("call GoGame OnGame");
         Assert.True(Battle.Until(() => Scene == "ChangJing1", 2));
         Game.Do("wait 0.02");
         Button go = Game.Obj("UI/KaiShi/Button").GetComponent<Button>();

@@ -144,7 +144,8 @@ public class BattleItemTests
         Assert.True(Battle.Until(() => Battle.Monsters.Count > 0, 4));
         Assert.Equal(("1", 500008), (Game.Text("InitBuff/Buff1/Num"), p.GameItem[0]));
         Assert.False(Game.Shown("InitBuff/Buff2") || Game.Shown("InitBuff/Buff3"));
-        Game.Do("call Gameui/ZanTing OpenZanting", "call UI/ZanTing/FanHui OnBackGame", "call OutScene OutScenes");
+        Game.Do("call Gameui/ZanTing OpenZanting", "call UI/ZanTing/FanHui OnBackGame");
+        Game.Out();
         Assert.True(Game.Shown("Item/500008/XuanZhong"));
         Assert.False(Game.Shown("Item/500007/XuanZhong") || Game.Shown("Item/500009/XuanZhong"));
         Game.NoErrors();

@@ -12,9 +12,10 @@ static class Battle
     public static Player Select(int stage = 1, int hero = 1001)
     {
         Player p = Game.Boot();
-        Game.Do("call Player SetXinShou", "call Player SetRoleID " + hero);
-        for (int id = 1; id < stage; id++) Game.Do("call Player SetGuanKaType " + id);
-        Game.Do("call OutScene OutScenes");
+        p.SetXinShou();
+        p.SetRoleID(hero);
+        for (int id = 1; id < stage; id++) p.SetGuanKaType(id);
+        Game.Out();
         Assert.Equal(stage, p.UpGuankaID);
         return p;
     }

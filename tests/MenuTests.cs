@@ -21,7 +21,9 @@ public class MenuTests
         Assert.Equal(1005, saved.roleinfo[4].role_id);       // every hero's table row is in the save
 
         // The tutorial's end, a stage won and gold are saved; a restart reads them back.
-        Game.Do("call Player SetXinShou", "call Player SetGuanKaType 1", "key A");
+        p.SetXinShou();
+        p.SetGuanKaType(1);
+        Game.Do("key A");
         p = Game.Boot(restart: true);
         Assert.True(p.Xinshou);
         Assert.True(p.guanka[0].tongguan);
@@ -52,7 +54,8 @@ public class MenuTests
         Assert.Equal("25.0%", Game.Text("InitMain/ExpText"));
 
         // After the first battle the second overlay leads to the hero panel; the deployed hero shows.
-        Game.Do("call Player SetXinShou", "call Player SetRoleID 1003");
+        p.SetXinShou();
+        p.SetRoleID(1003);
         p = Game.Boot(restart: true);
         Assert.False(Game.Shown("XinShou1"));
         Assert.True(Game.Shown("XinShou2"));
@@ -69,7 +72,7 @@ public class MenuTests
         float t = Until(idle, 7.1f);
         Assert.True(t >= 3.9f, "idle again after " + t);
 
-        Game.Do("call Player SetXinShou2");
+        p.SetXinShou2();
         Game.Boot(restart: true);
         Assert.False(Game.Shown("XinShou1"));
         Assert.False(Game.Shown("XinShou2"));
@@ -126,7 +129,8 @@ public class MenuTests
         // Browsing waits for the second tutorial.
         Game.Do("call WLW SetYou");
         Assert.Equal(1001, p.GengHuanID);
-        Game.Do("call Player SetXinShou2", "call WLW SetZhuo");
+        p.SetXinShou2();
+        Game.Do("call WLW SetZhuo");
         Assert.Equal(1005, p.GengHuanID);
         Assert.Equal("小呆呆", Game.Text("WLW/RoleName"));
         State("JieSuoButton");                               // locked, with its price
@@ -144,7 +148,8 @@ public class MenuTests
         Assert.True(Game.Shown("LiBao/LiBao4"));
 
         // Once bought (the store's paid answer), 1002 is deployed and 1001 stays unlocked.
-        Game.Do("call WLW SetZhuo", "call libaook OnLibao2 true");
+        Game.Do("call WLW SetZhuo");
+        Game.Paid(2);
         State("ChuZhanButton", "JingYan", "LiBaoShengJi");
         Game.Do("call WLW/ChuZhanButton SetChuZhan");
         Assert.Equal(1002, p.player_roleID);
@@ -170,37 +175,34 @@ public class MenuTests
     public void SettingsReachTheMusicAndListenerAndQuit()
     {
         Player p = Game.Boot();
-        Game.Do("call SheZhi Open");
+        Game.Do("press SheZhiButton");
         Assert.True(Game.Shown("SheZhi"));
-        SheZhi s = Game.Obj("SheZhi").GetComponent<SheZhi>();
-        s.slider.value = 0.4f;
-        Game.Do("call SheZhi MusicSize");
+        Game.Do("call SheZhi/Slider set_value 0.4", "call SheZhi MusicSize");
         Assert.Equal(0.4f, p._Music.volume);
-        s.toggle.isOn = true;
-        Game.Do("call SheZhi CloseMusic");
+        Game.Do("call SheZhi/Toggle set_isOn true", "call SheZhi CloseMusic");
         Assert.True(p.StopMusic);
         Assert.False(p._Music.isPlaying);
         Assert.False(p._Listener.enabled);
-        s.toggle.isOn = false;
-        Game.Do("call SheZhi CloseMusic");
+        Game.Do("call SheZhi/Toggle set_isOn false", "call SheZhi CloseMusic");
         Assert.True(p._Music.isPlaying);
         Assert.True(p._Listener.enabled);
         Game.Do("call SheZhi Close");
         Assert.False(Game.Shown("SheZhi"));
 
         // The next scene takes the volume; muted, its music is silent and the panel shows it muted.
-        Game.Do("call OutScene OutScenes", "call OutScene OutScenes");
+        Game.Out();
+        Game.Out();
         foreach (string m in new[] { "Music", "Music2", "Music3" })
             Assert.Equal(0.4f, Game.Obj(m).GetComponent<AudioSource>().volume);
-        Game.Do("call SheZhi Open");
-        s = Game.Obj("SheZhi").GetComponent<SheZhi>();
-        s.toggle.isOn = true;
-        Game.Do("call SheZhi CloseMusic", "call OutScene OutScenes", "call OutScene OutScenes", "call SheZhi Open");
+        Game.Do("press SheZhiButton", "call SheZhi/Toggle set_isOn true", "call SheZhi CloseMusic");
+        Game.Out();
+        Game.Out();
+        Game.Do("press SheZhiButton");
         foreach (string m in new[] { "Music", "Music2", "Music3" })
             Assert.Equal(0f, Game.Obj(m).GetComponent<AudioSource>().volume);
         Assert.True(Game.Obj("SheZhi").GetComponent<SheZhi>().toggle.isOn);
 
-        Game.Do("call Guanyu OpenGuanYu");
+        Game.Do("press GuanyuButton");
         Assert.True(Game.Shown("Guanyu"));
         Game.Do("call Guanyu CloseGuanYu");
         Assert.False(Game.Shown("Guanyu"));

@@ -78,7 +78,7 @@ public class ShopTests
             var expected = Snapshot(p);
             foreach (string g in Grants[n].Split(' '))
                 expected[g.Split('+')[0]] += int.Parse(g.Split('+')[1]);
-            Game.Do("call libaook OnLibao" + n + " true");       // the store's paid answer
+            Game.Paid(n);
             Assert.Equal(expected, Snapshot(p));
             Assert.False(Game.Shown("LiBao/LiBao" + n), "pack " + n);
             Assert.True(Game.Shown("LiBao/Tishi"));
@@ -96,10 +96,25 @@ public class ShopTests
     }
 
     [Fact]
+    public void TypedInputReachesNeitherTheStoreNorHiddenButtons()
+    {
+        Player p = Game.Boot();
+        p.SetXinShou2();                                     // the hero panel browses
+        Game.Do("call OpenWLW OnOpenPanel", "call WLW SetZhuo");   // hero 1005, locked
+        var before = Snapshot(p);
+        Assert.Equal("refused: OnLibao12 is the store's answer, not a player's press\n", Program.Execute("call libaook OnLibao12 true"));
+        Assert.Equal("refused: no scene's button reaches the Player object\n", Program.Execute("call Player AddZuan 999"));
+        Assert.Equal("refused: WLW/ChuZhanButton is not shown\n", Program.Execute("call WLW/ChuZhanButton SetChuZhan"));
+        Assert.Equal("refused: LiBao/LiBao_XinShou is not shown\n", Program.Execute("call LiBao/LiBao_XinShou OnLibao_Xinshou"));
+        Assert.Equal("no public method Start on InitMain\n", Program.Execute("call InitMain Start"));
+        Assert.Equal(before, Snapshot(p));
+        Assert.Equal(1001, p.player_roleID);
+    }
+
+    [Fact]
     public void TutorialLeadsToTheFreePack()
     {
-        Game.Boot();
-        Game.Do("call Player SetXinShou");
+        Game.Boot().SetXinShou();
         Player p = Game.Boot(restart: true);
         Assert.True(Game.Shown("XinShou2"));
         Game.Do("call OpenWLW OnOpenPanelXinshou");

@@ -8,7 +8,7 @@ public class StageSelectTests
     // Stages 1..last won, as a battle's victory saves them.
     static void Won(int last)
     {
-        for (int id = 1; id <= last; id++) Game.Do("call Player SetGuanKaType " + id);
+        for (int id = 1; id <= last; id++) Player.GetInstance().SetGuanKaType(id);
     }
 
     static string Scene => SceneManager.GetActiveScene().name;
@@ -30,15 +30,16 @@ public class StageSelectTests
     public void StageListShowsClearedCurrentAndLockedStages()
     {
         Player p = Game.Boot();
-        Game.Do("call OutScene OutScenes");
+        Game.Out();
         Assert.Equal("GuanKa", Scene);
         Assert.True(Game.Shown("InitGuanKa/XinShou1"));     // the tutorial's first battle
         Chosen("Xia", 1);
 
-        Game.Do("call OutScene OutScenes", "call Player SetXinShou");
+        Game.Out();
+        p.SetXinShou();
         Assert.Equal("MainUI", Scene);
         Won(4);
-        Game.Do("call OutScene OutScenes");
+        Game.Out();
         Assert.False(Game.Shown("InitGuanKa/XinShou1"));
         Transform gen = Game.Obj("InitGuanKa/Gen").transform;
         Assert.Equal(99, gen.childCount);
@@ -66,6 +67,9 @@ public class StageSelectTests
         Chosen("Xia", 1);
         Game.Do("wait 0.7");
         Assert.False(Game.Shown("UI/Texiao"));
+        Game.Do("call InitGuanKa/Gen/tongguan(Clone)[3] OnGuanka", "wait 2");   // the third of that name
+        Assert.Equal(3, p.UpGuankaID);
+        Chosen("Zhong", 2);
         Game.Do("call InitGuanKa/Gen/dangqian(Clone) OnGuanka", "wait 2");
         Chosen("Zhong", 4);
         // CloseYun: clouds over the chosen stage.
@@ -75,7 +79,7 @@ public class StageSelectTests
         Assert.False(Game.Shown("UI/Texiao"));
         Chosen("Zhong", 4);
 
-        Game.Do("call OutScene OutScenes");
+        Game.Out();
         Assert.Equal("MainUI", Scene);
         Assert.Equal("3000", Game.Text("InitMain/Gold"));
     }
@@ -84,9 +88,9 @@ public class StageSelectTests
     public void LastStageStandsAtTheTop()
     {
         Player p = Game.Boot();
-        Game.Do("call Player SetXinShou");
+        p.SetXinShou();
         Won(98);
-        Game.Do("call OutScene OutScenes");
+        Game.Out();
         Assert.Equal(0f, Game.Obj("InitGuanKa/Scrollbar").GetComponent<Scrollbar>().value);
         Chosen("Shang", 97);
         Game.Do("call InitGuanKa/Gen/tongguan(Clone) OnGuanka", "wait 2", "call InitGuanKa/Gen/dangqian(Clone) OnGuanka", "wait 2");
@@ -98,9 +102,10 @@ public class StageSelectTests
     public void GoGameLoadsTheStageThroughLoading()
     {
         Player p = Game.Boot();
-        Game.Do("call Player SetXinShou");
+        p.SetXinShou();
         Won(20);
-        Game.Do("call OutScene OutScenes", "call GoGame OnGame");
+        Game.Out();
+        Game.Do("call GoGame OnGame");
         Assert.Equal("Loading", Scene);
         Assert.Equal(21, p.GuankaID);
         Assert.Equal(21, Game.Saved().GuankaID);
@@ -112,8 +117,8 @@ public class StageSelectTests
     [Fact]
     public void MovieOfTheDeployedHeroThenTest()
     {
-        Game.Boot();
-        Game.Do("call Player SetRoleID 1002", "call TanChuang/Movie OnOpenPanel");
+        Game.Boot().SetRoleID(1002);
+        Game.Do("call TanChuang/Movie OnOpenPanel");
         Assert.Equal("3101.mp4", Engine.LastMovie);
         Assert.Equal("test", Scene);
     }

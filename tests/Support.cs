@@ -30,6 +30,17 @@ static class Game
             Assert.True(Program.Execute(line) == "", line + ": " + string.Join("\n", Engine.Errors));
     }
 
+    // The way to the other scene by the OutScene button, through the Loading scene.
+    public static void Out() => Do("press OutScene", "wait 0.6");
+
+    // The store's paid answer for pack n: only the store (here the test) gives it.
+    public static void Paid(int n)
+    {
+        Obj("libaook").SendMessage("OnLibao" + n, "true");
+        Engine.Step();
+        NoErrors();
+    }
+
     public static GameObject Obj(string path)
     {
         GameObject go = Program.FindPath(path);

@@ -1,8 +1,9 @@
 // Stand-in for Unity's uGUI (UnityEngine.UI) as the scripts use it: the widgets keep the values
 // set on them and answer from them; nothing is drawn. Mesh/UIVertex/VertexHelper carry the vertex
-// stream that LetterSpacing rewrites.
+// stream that LetterSpacing rewrites. A Button's onClick runs the listeners the editor wired.
 using System;
 using System.Collections.Generic;
+using UnityEngine.Events;
 
 namespace UnityEngine
 {
@@ -17,6 +18,23 @@ namespace UnityEngine
     public class Mesh
     {
         internal List<UIVertex> triangles = new List<UIVertex>();
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public class UnityEvent
+    {
+        private readonly List<UnityAction> m_Calls = new List<UnityAction>();
+
+        public void AddListener(UnityAction call) { m_Calls.Add(call); }
+
+        public void Invoke()
+        {
+            foreach (UnityAction call in m_Calls.ToArray()) call();
+        }
     }
 }
 
@@ -53,11 +71,17 @@ namespace UnityEngine.UI
         public bool interactable = true;
     }
 
-    public class Button : Selectable { }
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+
+        private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+    }
 
     public class Toggle : Selectable
     {
-        public bool isOn;
+        public bool isOn { get; set; }
     }
 
     // Slider and Scrollbar keep Unity's default range 0..1.
