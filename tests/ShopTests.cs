@@ -83,9 +83,9 @@ public class ShopTests
             Assert.False(Game.Shown("LiBao/LiBao" + n), "pack " + n);
             Assert.True(Game.Shown("LiBao/Tishi"));
             Assert.Equal("购买成功", Game.Text("LiBao/Tishi/Text"));
-            // The trial and first-charge entry stays while one of the two is on offer.
+            // The trial and first-charge entry stays while one of the two is on offer, each button while its own is.
             Game.Do("wait 0.2");
-            Assert.Equal(n < 6, Game.Shown("ShopItem"));
+            Assert.Equal((n < 6, n < 6, false), (Game.Shown("ShopItem"), Game.Shown("ShopItem/LiBao6"), Game.Shown("ShopItem/LiBao1")));
         }
         GameData saved = Game.Saved();
         Assert.Equal(Snapshot(p), Snapshot(p, saved));
