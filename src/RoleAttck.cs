@@ -2,8 +2,8 @@
  * The hero's attack on the player's tap. OnAttck (the tap on a monster's Canvas/Button, or on the
  * hero) makes the hero attack while GameHitButton (a monster is near) and GameButtonCole (no skill
  * running) hold: every AtkTime it hits through Harm.HarmMonster as long as a living monster is in
- * reach; then it gives control back to the AI, which looks for the next one. StopAttctThinking
- * ends it.
+ * reach and its wave lasts; then it gives control back to the AI, which looks for the next one.
+ * StopAttctThinking ends it.
  */
 using UnityEngine;
 using System.Collections;
@@ -18,6 +18,7 @@ public class RoleAttck : MonoBehaviour
     private SetXianShi texiao;
     private SoldierAI_Controller controller;
     private bool isAttck = false;
+    private int wave;   // 点击时的怪物波次
 
     void Start()
     {
@@ -43,13 +44,14 @@ public class RoleAttck : MonoBehaviour
             return;
         }
         isAttck = true;
+        wave = BattleManager.GetInstance().GetShuaXinKey();
         InvokeRepeating("AttctThinking", 0f, soldier.AtkTime);
     }
 
     private void AttctThinking()
     {
         GameObject monster = GetMonster();
-        if (monster == null || soldier.life < 1)
+        if (monster == null || soldier.life < 1 || BattleManager.GetInstance().GetShuaXinKey() != wave)
         {
             StopAttctThinking();
             texiao.SetAttck(false);

@@ -129,6 +129,25 @@ public class BattleTests
         Game.NoErrors();
     }
 
+    // A tap's attack ends with its wave: the next one, come into reach, takes no blow of it (the
+    // hero's AI meets it, where the tutorial shows its hints).
+    [Fact]
+    public void ATapsAttackEndsWithItsWave()
+    {
+        Player p = Close(Battle.Start());
+        p.Roledata[0].data.role_BaoJi = p.Roledata[0].data.role_ShanBi = 0;
+        foreach (Soldier m in Battle.Monsters) m.life = 60;  // two blows each
+        Vector3 at = Battle.Hero.transform.position;
+        for (int i = 0; i < 9; i++) Game.Obj("R_" + i).transform.position = at - new Vector3(5.5f, 0, 5.5f);
+        Game.Do("call " + Battle.Hero.name + " OnAttck");
+        Assert.True(Battle.Until(() => BattleManager.GetInstance().GetShuaXinKey() == 2, 3));
+        Assert.Contains(Battle.Monsters, m => Dist(m, Battle.Hero.transform) < 5);
+        Game.Do("wait 2");
+        Assert.Equal(2, BattleManager.GetInstance().GetShuaXinKey());
+        Assert.All(Battle.Monsters, m => Assert.Equal(m.MaxLife, m.life));
+        Game.NoErrors();
+    }
+
     // Each hero's skill classes by slot (the skill table's role_skillID_1..3) and their cooldowns.
     static readonly string[][] skills =
     {
