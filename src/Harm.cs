@@ -16,7 +16,7 @@ public class Harm : MonoBehaviour {
 	public void  HarmMonster(){
 		ArrayList player = BattleManager.GetInstance ().getPlayer ();
 		GameObject playerObject = player [0] as GameObject;	
-		ArrayList monsters = BattleManager.GetInstance ().getMonsters ();
+		ArrayList monsters = new ArrayList (BattleManager.GetInstance ().getMonsters ());
 		for (int i = 0; i < monsters.Count; i++) {
 			GameObject go = monsters [i] as GameObject;
 			if (go == null) {		

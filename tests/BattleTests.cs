@@ -322,6 +322,11 @@ public class BattleTests
             i => i.name == "Shanbi(Clone)");                // the miss shows (over the last one hit)
         m[0].life = 0;                                      // the dead are not hit
         Assert.Equal(0, Loss(0, 0)[0]);
+        m[1].life = 1;                                      // a kill: the same blow still hits the next one
+        m[2].transform.position = Battle.Hero.transform.position + Vector3.right;
+        int life2 = m[2].life;
+        Game.Do("call " + Battle.Hero.name + " HarmMonster");
+        Assert.True(m[2].life < life2);
         Game.NoErrors();
     }
 
