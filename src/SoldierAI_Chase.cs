@@ -67,6 +67,7 @@ public class SoldierAI_Chase : SoldierAI {
                 StopThinkingAndChangeAI(SoldierAI_Controller.TRYAI.ATTACK);
 			} else {
 				BattleEntity enemy = soldier.Enemy;
+				nav.SetDestination(enemy.transform.position);
 				GameObject Music = GameObject.Find("Music2");
 				Music2 mu=Music.GetComponent<Music2>();
 				if (enemy.tag != "Player")

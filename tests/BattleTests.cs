@@ -396,7 +396,8 @@ public class BattleTests
         Place(30, 10, 15);
         Assert.True(Battle.Until(() => hero.Enemy != null, 2.1f));
         Assert.Same(m[1], hero.Enemy);
-        Game.Do("wait 1");
+        m[1].transform.position = at + new Vector3(0, 0, -10);  // it moves on: the chase follows it
+        Game.Do("wait 3");
         Assert.True(Dist(hero, m[1]) < 6);
         Game.NoErrors();
     }
