@@ -14,6 +14,7 @@ public static class BootScene
         go.AddComponent<AchievementStatic>();
         player._Music = go.AddComponent<AudioSource>();
         player._Music.clip = Kit.Clip("Music/BeiJing");
+        player._Music.Play();   // the editor's play-on-awake
         player._Listener = go.AddComponent<AudioListener>();
         player._object_xinshou = Kit.Obj("_object_xinshou", go);
         Object.DontDestroyOnLoad(go);

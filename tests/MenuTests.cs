@@ -175,6 +175,7 @@ public class MenuTests
     public void SettingsReachTheMusicAndListenerAndQuit()
     {
         Player p = Game.Boot();
+        Assert.True(p._Music.isPlaying);                     // the menu's music from the start
         Game.Do("press SheZhiButton");
         Assert.True(Game.Shown("SheZhi"));
         Game.Do("call SheZhi/Slider set_value 0.4", "call SheZhi MusicSize");
