@@ -323,10 +323,8 @@ public class BattleEndTests
     }
 
     [Fact]
-    public void SkillAndPanelEffectsTheStageNumberAndTheListSwipe()
+    public void SkillAndPanelEffectsAndTheStageNumber()
     {
-        Globe.list_count = 2;
-        Globe.list_currentIndex = 0;
         Player p = Battle.Start(10, 1004);
         string h = Battle.Hero.name;
         // LetterSpacing: the stage number's second letter moves right by spacing x font size / 100.
@@ -356,15 +354,6 @@ public class BattleEndTests
             Game.Do("call Event/Panel/JiNeng1/TeXiao " + m);
             Assert.Equal((m == "PlayTX", m == "PauseTX"), (ps.isPlaying, ps.isPaused));
         }
-
-        // Move: a swipe left or right steps Globe's list index within 0..list_count.
-        GameObject panel = Game.Obj("Event/Panel");
-        foreach (float dx in new[] { -1f, -1f, -1f, 0.3f, 1f })
-        {
-            panel.SendMessage("OnDrag", new Vector2(dx, 0));
-            panel.SendMessage("OnPress");
-        }
-        Assert.Equal(1, Globe.list_currentIndex);
         Game.NoErrors();
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop. Not a Unity API: the host's and the tests' handle on
-// the stand-in engine (frames, scene loads, prefabs, keys, quit), as /work/notes/contract.md agrees.
+// the stand-in engine (frames, scene loads, prefabs, keys, quit).
 // Internal hooks for the other stand-ins: RequestQuit(), LastMovie's setter, SceneObjects, Call(),
 // LogException(). Every Behaviour (not only MonoBehaviour) gets Awake/Start/Update/LateUpdate by name.
 using System;
