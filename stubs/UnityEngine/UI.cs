@@ -75,8 +75,7 @@ namespace UnityEngine.UI
     {
         public class ButtonClickedEvent : UnityEvent { }
 
-        private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
     }
 
     public class Toggle : Selectable
