@@ -148,6 +148,8 @@ namespace UnityEngine
                     var nd = (IDictionary)Activator.CreateInstance(d.GetType());
                     foreach (DictionaryEntry e in d) nd[e.Key] = Remap(e.Value, map);
                     return nd;
+                case Events.UnityEvent e:
+                    return e.Copy(o => Remap(o, map));
                 default:
                     return v;
             }

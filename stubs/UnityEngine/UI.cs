@@ -1,6 +1,7 @@
 // Stand-in for Unity's uGUI (UnityEngine.UI) as the scripts use it: the widgets keep the values
 // set on them and answer from them; nothing is drawn. Mesh/UIVertex/VertexHelper carry the vertex
-// stream that LetterSpacing rewrites. A Button's onClick runs the listeners the editor wired.
+// stream that LetterSpacing rewrites. A Button's onClick runs the listeners the editor wired (here
+// added by AddListener, and answered as its persistent calls).
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -27,9 +28,23 @@ namespace UnityEngine.Events
 
     public class UnityEvent
     {
-        private readonly List<UnityAction> m_Calls = new List<UnityAction>();
+        private List<UnityAction> m_Calls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { m_Calls.Add(call); }
+
+        public int GetPersistentEventCount() { return m_Calls.Count; }
+
+        public Object GetPersistentTarget(int index) { return m_Calls[index].Target as Object; }
+
+        public string GetPersistentMethodName(int index) { return m_Calls[index].Method.Name; }
+
+        // Instantiate copies the listeners with the object: those on copied objects call the copies.
+        internal UnityEvent Copy(Func<object, object> remap)
+        {
+            var copy = (UnityEvent)MemberwiseClone();
+            copy.m_Calls = m_Calls.ConvertAll(c => c.Target is Object ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), remap(c.Target), c.Method) : c);
+            return copy;
+        }
 
         public void Invoke()
         {
