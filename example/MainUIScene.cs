@@ -1,6 +1,7 @@
 // The main menu: stats and the deployed hero (InitMain), the hero panel, the packs and their store
 // answers, settings, about, achievements, the movie and the way to the stage select.
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public static class MainUIScene
@@ -60,12 +61,14 @@ public static class MainUIScene
         lv.libao = free.gameObject;
         lv.xinshou3 = xinshou3;
 
-        // Unlock buys the browsed hero's pack (1002: LiBao2, 1003: LiBao4, 1004: LiBao3, 1005: LiBao5).
+        // Unlock buys the browsed hero's pack (1002: LiBao2, 1003: LiBao4, 1004: LiBao3, 1005: LiBao5);
+        // ChuZhan deploys the browsed hero once it is unlocked.
         foreach (GameObject button in new[] { wlw.JieSuoButton, wlw.ChuZhanButton })
         {
             Role_TypeButton b = button.AddComponent<Role_TypeButton>();
             b.wlw = wlw;
             b.libao = new[] { packs[1], packs[3], packs[2], packs[4] };
+            button.AddComponent<Button>().onClick.AddListener(button == wlw.JieSuoButton ? (UnityAction)b.BuyRole : b.SetChuZhan);
         }
 
         // The store's answers (LiBaoOk_N.OnLibaoN) and the buy buttons (SDK_Libao.BuyLibaoN).
@@ -194,6 +197,7 @@ public static class MainUIScene
         item.numText = Kit.Text("Num", go);
         // 1 not done, 2 done (the claim button), 3 claimed.
         item.gamestate = new[] { Kit.Obj("WeiWanCheng", go), Kit.Obj("LingQu", go), Kit.Obj("YiLingQu", go) };
+        item.gamestate[1].AddComponent<Button>().onClick.AddListener(item.OnClick);
         return Kit.Prefab("Menu/AchievementItem", go);
     }
 }

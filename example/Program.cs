@@ -106,7 +106,8 @@ public static class Program
     }
 
     // As a button press or a tap: a public method of a shown object's scripts, its argument converted
-    // to the parameter's type. No scene's button reaches the Player object, and only the store answers.
+    // to the parameter's type. No scene's button reaches the Player object, only the store answers, and
+    // what a wired button runs is reached by pressing it.
     static string Call(string path, string method, string arg)
     {
         GameObject go = FindPath(path);
@@ -114,6 +115,10 @@ public static class Program
         if (refused != null) return refused;
         if (go.transform.root.GetComponent<Player>() != null) return "refused: no scene's button reaches the Player object\n";
         if (go.name == "libaook" && method.StartsWith("OnLibao")) return "refused: " + method + " is the store's answer, not a player's press\n";
+        Button own = go.GetComponent<Button>();
+        if (own != null && own.onClick.GetPersistentEventCount() > 0) return "refused: " + path + " is a button: press " + path + "\n";
+        string button = PressedBy(go, method);
+        if (button != null) return "refused: " + method + " is a button's press: press " + button + "\n";
         foreach (MonoBehaviour c in go.GetComponentsInChildren<MonoBehaviour>())
         {
             if (c.gameObject != go) continue;
@@ -129,6 +134,28 @@ public static class Program
             return "";
         }
         return "no public method " + method + " on " + path + "\n";
+    }
+
+    // The path of a wired button whose onClick runs this method of go's scripts, or null.
+    static string PressedBy(GameObject go, string method)
+    {
+        foreach (GameObject root in Engine.Roots)
+            foreach (Button b in root.GetComponentsInChildren<Button>(true))
+                for (int i = 0; i < b.onClick.GetPersistentEventCount(); i++)
+                {
+                    Component target = b.onClick.GetPersistentTarget(i) as Component;
+                    if (target != null && target.gameObject == go && b.onClick.GetPersistentMethodName(i) == method) return PathOf(b.transform);
+                }
+        return null;
+    }
+
+    // The path FindPath takes back to t, with name[N] where siblings share a name.
+    static string PathOf(Transform t)
+    {
+        IEnumerable<Transform> level = t.parent == null ? Engine.Roots.Select(r => r.transform) : t.parent.Cast<Transform>();
+        List<Transform> same = level.Where(s => s.name == t.name).ToList();
+        string name = same.Count > 1 ? t.name + "[" + (same.IndexOf(t) + 1) + "]" : t.name;
+        return t.parent == null ? name : PathOf(t.parent) + "/" + name;
     }
 
     // A shown button's onClick, as the editor wired it.

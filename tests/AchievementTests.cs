@@ -62,7 +62,9 @@ public class AchievementTests
         Assert.True(Item(p, "Other", 116).Find("WeiWanCheng").gameObject.activeSelf);
 
         // Diamonds.
-        Game.Do("call AchievementSet/Other/Grid/AchievementItem(Clone) OnClick");
+        Game.Do("press AchievementSet/Other/Grid/AchievementItem(Clone)[1]/LingQu");
+        string claimed = "AchievementSet/Other/Grid/AchievementItem(Clone)[" + first.parent.childCount + "]/LingQu";   // moved last
+        Assert.Equal("refused: " + claimed + " is not shown\n", Program.Execute("press " + claimed));
         Assert.Equal(10, p.zuan);
         Assert.Equal("10", Game.Text("AchievementSet/Zuan"));
         Assert.Equal("获得10个钻石", Game.Text("AchievementSet/Tishi/Text"));
@@ -72,9 +74,9 @@ public class AchievementTests
         Assert.Equal(3, Game.Saved().achievementSaveInfo[114].isComplete);
         Assert.Equal(10, Game.Saved().zuan);
         // An item, then gold (which counts toward the gold achievements too).
-        Game.Do("press AchievementSet/Tab/Fighting", "call AchievementSet/Fighting/Grid/AchievementItem(Clone) OnClick");
+        Game.Do("press AchievementSet/Tab/Fighting", "press AchievementSet/Fighting/Grid/AchievementItem(Clone)[1]/LingQu");
         Assert.Equal(1, p.FingItemNum(500005));
-        Game.Do("call AchievementSet/Fighting/Grid/AchievementItem(Clone) OnClick");
+        Game.Do("press AchievementSet/Fighting/Grid/AchievementItem(Clone)[1]/LingQu");
         Assert.Equal(13100, p.gold);
         Assert.Equal(13100, Game.Saved().gold);
         Assert.Equal(10100, Info(p, 116).completeNum);

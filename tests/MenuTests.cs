@@ -142,16 +142,16 @@ public class MenuTests
         Assert.Equal("20000", Game.Text("WLW/JieSuoButton/Gold"));
 
         // Unlock opens the browsed hero's pack.
-        Game.Do("call WLW/JieSuoButton BuyRole");
+        Game.Do("press WLW/JieSuoButton");
         Assert.True(Game.Shown("LiBao/LiBao2"));
-        Game.Do("call WLW SetYou", "call WLW/JieSuoButton BuyRole");
+        Game.Do("call WLW SetYou", "press WLW/JieSuoButton");
         Assert.True(Game.Shown("LiBao/LiBao4"));
 
         // Once bought (the store's paid answer), 1002 is deployed and 1001 stays unlocked.
         Game.Do("call WLW SetZhuo");
         Game.Paid(2);
         State("ChuZhanButton", "JingYan", "LiBaoShengJi");
-        Game.Do("call WLW/ChuZhanButton SetChuZhan");
+        Game.Do("press WLW/ChuZhanButton");
         Assert.Equal(1002, p.player_roleID);
         Assert.Equal(1002, Game.Saved().player_roleID);
         State("YiChuZhan", "JingYan", "LiBaoShengJi");

@@ -101,7 +101,15 @@ public class ShopTests
         Player p = Game.Boot();
         p.SetXinShou2();                                     // the hero panel browses
         Game.Do("call OpenWLW OnOpenPanel", "call WLW SetZhuo");   // hero 1005, locked
+        Game.Do("call TanChuang/ChengJiu OnOpenPanel", "call AchievementSet StartUpdate", "call AchievementSet SetAchievement", "press AchievementSet/Tab/Fighting");
         var before = Snapshot(p);
+        string saved = File.ReadAllText(Path.Combine(Game.Dir, "GameData.xml"));
+        string kills = "AchievementSet/Fighting/Grid/AchievementItem(Clone)[1]";   // 0/10 kills, not done
+        // Deploying a locked hero, claiming an entry that is not done, skipping the Loading scene.
+        Assert.Equal("refused: WLW/JieSuoButton is a button: press WLW/JieSuoButton\n", Program.Execute("call WLW/JieSuoButton SetChuZhan"));
+        Assert.Equal("refused: OnClick is a button's press: press " + kills + "/LingQu\n", Program.Execute("call " + kills + " OnClick"));
+        Assert.Equal("refused: " + kills + "/LingQu is not shown\n", Program.Execute("press " + kills + "/LingQu"));
+        Assert.Equal("refused: OutScene is a button: press OutScene\n", Program.Execute("call OutScene OutScenes"));
         Assert.Equal("refused: OnLibao12 is the store's answer, not a player's press\n", Program.Execute("call libaook OnLibao12 true"));
         Assert.Equal("refused: no scene's button reaches the Player object\n", Program.Execute("call Player AddZuan 999"));
         Assert.Equal("refused: WLW/ChuZhanButton is not shown\n", Program.Execute("call WLW/ChuZhanButton SetChuZhan"));
@@ -109,6 +117,7 @@ public class ShopTests
         Assert.Equal("no public method Start on InitMain\n", Program.Execute("call InitMain Start"));
         Assert.Equal(before, Snapshot(p));
         Assert.Equal(1001, p.player_roleID);
+        Assert.Equal(saved, File.ReadAllText(Path.Combine(Game.Dir, "GameData.xml")));
     }
 
     [Fact]
