@@ -40,8 +40,8 @@ public class Harm : MonoBehaviour {
 				int shanbi = (int)(Shanbi*100);
 				int roll = UnityEngine.Random.Range (0, 101);
 				if (roll < shanbi) {
-					hp.SetHarmShanbi ();
-					return;
+					go.GetComponent<HpSoldier> ().SetHarmShanbi ();
+					continue;
 				}
 				GameObject music2=GameObject.Find("Music2");
 				Music2 m_music2=music2.GetComponent<Music2>();
@@ -105,7 +105,7 @@ public class Harm : MonoBehaviour {
 		int shanbi = (int)(Shanbi*100);		
 		int roll = UnityEngine.Random.Range (0, 101);
 		if (roll < shanbi) {
-			hp.SetHarmShanbi();
+			go.GetComponent<HpSoldier>().SetHarmShanbi();
 			return;
 		}
 		float Baoji=instance.monsterdate[instance.GuankaID-1].MonsterBaoJi;
@@ -154,18 +154,19 @@ public class Harm : MonoBehaviour {
 		for (int i = 0; i < enity.Count; i++) {
 			GameObject monster = enity [i] as GameObject;
 			if (monster == null) {		
-				return;	
+				continue;	
 			}
 			if (Vector3.Distance (go.transform.position, monster.transform.position) < 6) {
 				BattleEntity entity = monster.GetComponent<BattleEntity> ();
 				Soldier soldier = monster.GetComponent<Soldier> ();
+				int min = minPower, max = maxPower;
 				if (Player.GetInstance ().buff_ZhengGong != 0) {
 					float buff_ZhenGong = Player.GetInstance ().buff_ZhengGong * minPower;
-					minPower += (int)buff_ZhenGong;
+					min += (int)buff_ZhenGong;
 				    float buff_ZhenGongB = Player.GetInstance ().buff_ZhengGong * maxPower;
-					maxPower += (int)buff_ZhenGongB;
+					max += (int)buff_ZhenGongB;
 				}					
-				int harm  =UnityEngine.Random.Range(minPower,maxPower);
+				int harm  =UnityEngine.Random.Range(min,max);
 					//判断（玩家）暴击 
 					Player instance = Player.GetInstance ();
 					int index=instance.player_roleID-1001;

@@ -29,7 +29,7 @@ public struct Role_Info {
 	public float role_BaoJiXishu;
 	public float role_ShanBiXishu;
 	/// <summary>
-	/// Skills multiply role_Atk by one of these: Skill5_1 uses _1, and Skill5_2 and Skill5_3 use
+	/// Skills multiply role_Atk by one of these: Skill5_1 uses _1, Skill5_2 _2 and Skill5_3
 	/// _3.
 	/// </summary>
 	public float role_SkillXishu_1;

@@ -109,7 +109,7 @@ public class Skill1_1 :  Skill {
            GameObject Object = _list[i] as GameObject;
             if (Object == null)
             {
-                return;
+                continue;
             }
             if (Vector3.Distance(player.transform.position, Object.transform.position) < 5)
             {
@@ -141,7 +141,7 @@ public class Skill1_1 :  Skill {
             GameObject Object = _list[i] as GameObject;
             if (Object == null)
             {
-                return;
+                continue;
             }
             if (Vector3.Distance(player.transform.position, Object.transform.position) < 5)
             {
@@ -168,8 +168,8 @@ public class Skill1_1 :  Skill {
         int number = player.player_roleID - 1001;
         int skillpower = (int)(player.Roledata[number].data.role_Atk * player.Roledata[number].data.role_SkillXishu_2);
 
-        MinPower =(int)( skillpower * 1.1f);
-        Maxower = (int)(skillpower * 0.9f);
+        MinPower =(int)( skillpower * 0.9f);
+        Maxower = (int)(skillpower * 1.1f);
     }
     private void Sethure()
     {

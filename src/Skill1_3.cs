@@ -165,8 +165,8 @@ public class Skill1_3 : Skill
         int number = player.player_roleID - 1001;
         int skillpower = (int)(player.Roledata[number].data.role_Atk * player.Roledata[number].data.role_SkillXishu_3);
 
-        MinPower = (int)(skillpower * 1.1f);
-        Maxower = (int)(skillpower * 0.9f);
+        MinPower = (int)(skillpower * 0.9f);
+        Maxower = (int)(skillpower * 1.1f);
     }
     //移动到指定点，并且造成伤害
     private void Moveplayer()

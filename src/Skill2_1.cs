@@ -56,6 +56,7 @@ public class Skill2_1 : Skill
         for (int i = 0; i < aoilist.Count; i++)
         {
             GameObject mob = aoilist[i] as GameObject;
+            if (mob == null) { continue; }
             if (Vector3.Distance(_player.transform.position, mob.transform.position) < 10)
             {
 
@@ -75,8 +76,8 @@ public class Skill2_1 : Skill
         int number = player.player_roleID - 1001;
         int skillpower = (int)(player.Roledata[number].data.role_Atk * player.Roledata[number].data.role_SkillXishu_1);
 
-        MinPower = (int)(skillpower * 1.1f);
-        Maxower = (int)(skillpower * 0.9f);
+        MinPower = (int)(skillpower * 0.9f);
+        Maxower = (int)(skillpower * 1.1f);
     }
     private void Sethure()
     {

@@ -95,7 +95,7 @@ public class Skill2_2 : Skill
             GameObject Object = _list[i] as GameObject;
             if (Object == null)
             {
-                return;
+                continue;
             }
             if (Vector3.Distance(player.transform.position, Object.transform.position) < 5)
             {
@@ -122,8 +122,8 @@ public class Skill2_2 : Skill
         int number = player.player_roleID - 1001;
         int skillpower = (int)(player.Roledata[number].data.role_Atk * player.Roledata[number].data.role_SkillXishu_2);
 
-        MinPower = (int)(skillpower * 1.1f);
-        Maxower = (int)(skillpower * 0.9f);
+        MinPower = (int)(skillpower * 0.9f);
+        Maxower = (int)(skillpower * 1.1f);
     }
     private void Sethure()
     {

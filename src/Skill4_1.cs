@@ -61,6 +61,7 @@ public class Skill4_1 : Skill
         for (int i = 0;i<list.Count;i++)
         {
             GameObject emery = list[i] as GameObject;
+            if (emery == null) { continue; }
             if (Vector3.Distance(_player.transform.position, emery.transform.position) < 10)
             {
                 emery.transform.DOMove(test.Gettest1().transform.position, 2);
@@ -80,8 +81,8 @@ public class Skill4_1 : Skill
         Player player = Player.GetInstance();
         int num = player.player_roleID - 1001;
         int power = (int)(player.Roledata[num].data.role_Atk * player.Roledata[num].data.role_SkillXishu_1);
-        MinPower = (int)(power * 1.1f);
-        Maxower = (int)(power * 0.9f);
+        MinPower = (int)(power * 0.9f);
+        Maxower = (int)(power * 1.1f);
     }
 
     private void Sethure()

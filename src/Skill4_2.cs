@@ -95,7 +95,7 @@ public class Skill4_2 : Skill
             GameObject emery = list[i] as GameObject;
             if (emery == null)
             {
-                return;
+                continue;
             }
 
             if (Vector3.Distance(parentRole.transform.position, emery.transform.position) < 5)
@@ -118,9 +118,9 @@ public class Skill4_2 : Skill
     {
         Player player = Player.GetInstance();
         int num = player.player_roleID - 1001;
-        int power = (int)(player.Roledata[num].data.role_Atk * player.Roledata[num].data.role_SkillXishu_1);
-        MinPower = (int)(power * 1.1f);
-        Maxower = (int)(power * 0.9f);
+        int power = (int)(player.Roledata[num].data.role_Atk * player.Roledata[num].data.role_SkillXishu_2);
+        MinPower = (int)(power * 0.9f);
+        Maxower = (int)(power * 1.1f);
     }
 
     private void Sethure()

@@ -70,7 +70,7 @@ public class Skill4_3 : Skill
             GameObject emery = list[i] as GameObject;
             if (emery == null)
             {
-                return;
+                continue;
             }
 
             if (Vector3.Distance(parentRole.transform.position, emery.transform.position) < 5)
@@ -145,7 +145,7 @@ public class Skill4_3 : Skill
             GameObject emery = list[i] as GameObject;
             if (emery == null)
             {
-                return;
+                continue;
             }
 
             if (Vector3.Distance(parentRole.transform.position, emery.transform.position) < 5)
@@ -170,8 +170,8 @@ public class Skill4_3 : Skill
         Player player = Player.GetInstance();
         int num = player.player_roleID - 1001;
         int power = (int)(player.Roledata[num].data.role_Atk * player.Roledata[num].data.role_SkillXishu_3);
-        MinPower = (int)(power * 1.1f);
-        Maxower = (int)(power * 0.9f);
+        MinPower = (int)(power * 0.9f);
+        Maxower = (int)(power * 1.1f);
     }
 
     private void Sethure()

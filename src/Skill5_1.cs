@@ -76,6 +76,7 @@ public class Skill5_1 : Skill
         for(int i=0;i<list.Count;i++)
         {
             GameObject _obj=list[i] as GameObject;
+            if (_obj == null) { continue; }
            
             //距离
             if(Vector3.Distance(_object.transform.position,_obj.transform.position)<10)
@@ -96,11 +97,11 @@ public class Skill5_1 : Skill
     {
         Player player=Player.GetInstance ();
         // Role IDs start at 1001, so 1001 reads Roledata[0]. For example, role_Atk 100 and
-        // role_SkillXishu_1 1.5 give power 150, MinPower 165 and Maxower 135.
+        // role_SkillXishu_1 1.5 give power 150, MinPower 135 and Maxower 165.
         int index=player.player_roleID-1001;
         int power=(int)(player.Roledata[index].data.role_Atk*player.Roledata[index].data.role_SkillXishu_1);
-        MinPower=(int)(power*1.1f);
-        Maxower=(int)(power*0.9f);
+        MinPower=(int)(power*0.9f);
+        Maxower=(int)(power*1.1f);
     }
 
     void Sethure()

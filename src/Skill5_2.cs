@@ -218,9 +218,9 @@ public class Skill5_2 : Skill
     {
         Player player=Player.GetInstance ();
         int index=player.player_roleID-1001;
-        int power=(int)(player.Roledata[index].data.role_Atk*player.Roledata[index].data.role_SkillXishu_3);
-        MinPower=(int)(power*1.1f);
-        Maxower=(int)(power*0.9f);
+        int power=(int)(player.Roledata[index].data.role_Atk*player.Roledata[index].data.role_SkillXishu_2);
+        MinPower=(int)(power*0.9f);
+        Maxower=(int)(power*1.1f);
     }
 
     //移动

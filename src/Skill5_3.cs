@@ -104,11 +104,11 @@ public class Skill5_3 : Skill
         for (int i = 0; i < list.Count; i++)
         {
             GameObject _object = list[i] as GameObject;
-            // The loop returns at the first null entry, so enemies listed after it are skipped.
+            // A null entry is skipped, so enemies listed after it are still reached.
             // SetGuaiHouTui does the same.
             if(_object==null)
             {
-                return;
+                continue;
             }
                //距离
             if (Vector3.Distance(_gameobject.transform.position, _object.transform.position) < 5)
@@ -152,7 +152,7 @@ public class Skill5_3 : Skill
             GameObject _object = list[i] as GameObject;
             if(_object==null)
             {
-                return;
+                continue;
             }
             //距离
             if (Vector3.Distance(_gameobject.transform.position, _object.transform.position) < 5)
@@ -178,11 +178,11 @@ public class Skill5_3 : Skill
     {
          Player player=Player.GetInstance ();
         int index=player.player_roleID-1001;
-        // For example, role_Atk 200 and role_SkillXishu_3 2.0 give power 400, MinPower 440 and
-        // Maxower 360.
+        // For example, role_Atk 200 and role_SkillXishu_3 2.0 give power 400, MinPower 360 and
+        // Maxower 440.
         int power=(int)(player.Roledata[index].data.role_Atk*player.Roledata[index].data.role_SkillXishu_3);
-        MinPower=(int)(power*1.1f);
-        Maxower=(int)(power*0.9f);
+        MinPower=(int)(power*0.9f);
+        Maxower=(int)(power*1.1f);
     }
 
     void Sethure()

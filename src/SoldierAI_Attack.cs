@@ -83,7 +83,7 @@ public class SoldierAI_Attack : SoldierAI
         {
             if (enemy.tag == "Player" && IsEnemyAttckable())
             {
-                if (gameObject.GetComponent<Soldier>().life < 0)
+                if (gameObject.GetComponent<Soldier>().life < 1)
                 {
                     _object.SetActive(false);
                     CancelInvoke("SetTx2");

@@ -14,6 +14,7 @@ public class SoldierAI_Chase : SoldierAI {
             nav = GetComponent<UnityEngine.NavMeshAgent>();
         }
         nav.ResetPath();
+        nav.Resume();
         nav.stoppingDistance = soldier.attDistance;
         nav.SetDestination(soldier.Enemy.transform.position);
         float currentEnemeyDistance = Vector2.Distance(new Vector2(transform.position.x,

@@ -58,7 +58,7 @@ public class BattleItemTests
         Assert.Equal(new[] { 500004, 500005, 500012 }, p.selected);
 
         Battle.Go();
-        foreach (Soldier m in Battle.Monsters) m.Power = 0;
+        foreach (Soldier m in Battle.Monsters) (m.Power, m.life) = (0, 100000);   // none falls to the hero's own blows
         Assert.Equal(("2", "1", "1"), (Game.Text("InitBuff/Buff1/Num"), Game.Text("InitBuff/Buff2/Num"), Game.Text("InitBuff/Buff3/Num")));
 
         int plain = Hit();
@@ -83,6 +83,11 @@ public class BattleItemTests
         // Attack +20%: attack 60 makes 72 a blow (±10%).
         Game.Do("call InitBuff OnBuff2");
         Assert.InRange(Hit(), 64, 79);
+        // A skill's area hit of 100 (no crit) takes 120 ±10% from each monster in reach, not more from each later one.
+        p.Roledata[0].data.role_BaoJi = 0;
+        foreach (Soldier m in Battle.Monsters) (m.transform.position, m.life) = (Battle.Hero.transform.position + Vector3.right, 100000);
+        Battle.Hero.GetComponent<Harm>().Skillround(Vector3.zero, 100, 100);
+        Assert.All(Battle.Monsters, m => Assert.InRange(100000 - m.life, 108, 132));
         Game.Do("wait 15");
         Assert.Equal(plain, Hit());
 

@@ -189,6 +189,10 @@ public class BattleTests
                 Assert.True(Run(() => AllNear(4), 5));
                 cast[k] = Time.time;
                 int[] before = Battle.Monsters.Select(m => m.life).ToArray();
+                // Only the slot's own coefficient (the table's 1.5, 2, 3) counts: the others are 0.
+                p.Roledata[h].data.role_SkillXishu_1 = k == 0 ? 1.5f : 0;
+                p.Roledata[h].data.role_SkillXishu_2 = k == 1 ? 2 : 0;
+                p.Roledata[h].data.role_SkillXishu_3 = k == 2 ? 3 : 0;
                 Cast(skill);
                 Assert.False(p.GameButtonCole || p.skillRole, skill);
                 Assert.True(Game.Shown(path[k] + "/Time"));
@@ -317,9 +321,11 @@ public class BattleTests
             Assert.InRange(loss[1], 44, 52);
             Assert.Equal(0, Loss(0, 1.01f).Sum());
         }
+        // A miss spares only that monster: the blow goes on to the next one.
+        Assert.Contains(Enumerable.Range(0, 10).Select(_ => Loss(0, 0.5f)), l => l[0] == 0 && l[1] > 0);
         Assert.Contains(Hits(m[0], "BaojiText"), d => d >= 90);
-        Assert.Contains(m.Append(Battle.Hero.GetComponent<Soldier>()).SelectMany(x => x.GetComponent<HpSoldier>().hp_show.GetComponentsInChildren<Image>()),
-            i => i.name == "Shanbi(Clone)");                // the miss shows (over the last one hit)
+        Assert.Contains(m.SelectMany(x => x.GetComponent<HpSoldier>().hp_show.GetComponentsInChildren<Image>()),
+            i => i.name == "Shanbi(Clone)");                // the miss shows over the monster missed
         m[0].life = 0;                                      // the dead are not hit
         Assert.Equal(0, Loss(0, 0)[0]);
         m[1].life = 1;                                      // a kill: the same blow still hits the next one
@@ -399,6 +405,13 @@ public class BattleTests
         m[1].transform.position = at + new Vector3(0, 0, -10);  // it moves on: the chase follows it
         Game.Do("wait 3");
         Assert.True(Dist(hero, m[1]) < 6);
+        // A monster whose attack stopped it at the hero chases it again once the hero is away.
+        m[2].GetComponent<NavMeshAgent>().speed = 5;
+        m[2].transform.position = hero.transform.position + Vector3.right;
+        Game.Do("wait 2");
+        hero.transform.position += new Vector3(0, 0, 15);
+        Game.Do("wait 5");
+        Assert.True(Dist(hero, m[2]) < 4);
         Game.NoErrors();
     }
 }

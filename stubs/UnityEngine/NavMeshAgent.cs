@@ -1,6 +1,7 @@
 // Stand-in for Unity's NavMeshAgent (named UnityEngine.NavMeshAgent by the scripts): no navmesh;
-// each frame, while it has a path and is not stopped, it walks its transform straight toward the
-// destination on the ground plane (x/z, height kept) at speed until within stoppingDistance.
+// each frame, while it has a path and is not stopped (from Stop until Resume), it walks its
+// transform straight toward the destination on the ground plane (x/z, height kept) at speed until
+// within stoppingDistance.
 using System;
 
 namespace UnityEngine
@@ -19,12 +20,12 @@ namespace UnityEngine
         {
             destination = target;
             hasPath = true;
-            isStopped = false;
             return true;
         }
 
         public void ResetPath() { hasPath = false; }
         public void Stop() { isStopped = true; }
+        public void Resume() { isStopped = false; }
 
         private void Update()
         {
