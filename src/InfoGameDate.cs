@@ -79,7 +79,7 @@ public class InfoGameDate : MonoBehaviour {
             gold_sprite.transform.DOScale(
            new Vector3(1f, 1f, 1f)
            , 0.2f
-           );
+           ).SetUpdate(true);
         };
     }
 

@@ -167,7 +167,7 @@ public class InitGuanKaRole : MonoBehaviour
 
 
                 mrole[i].transform.localPosition = Vector3.zero;
-                mrole[i].transform.localRotation = new Quaternion(0, 0, 0, 0);
+                mrole[i].transform.localRotation = Quaternion.identity;
                 mrole[i].transform.localScale = new Vector3(120, 120, 120);
             }
             GuankaNumber[0].text = id.ToString();
@@ -201,7 +201,7 @@ public class InitGuanKaRole : MonoBehaviour
                 mrole[i].transform.SetParent(shang.transform);
                 mrole[i].transform.localScale = new Vector3(120, 120, 120);
                 mrole[i].transform.localPosition = Vector3.zero;
-                mrole[i].transform.localRotation = new Quaternion(0, 0, 0, 0);
+                mrole[i].transform.localRotation = Quaternion.identity;
             }
             GuankaNumber[0].text = (id - 2).ToString();
             GuankaNumber[1].text = (id - 1).ToString();
@@ -232,7 +232,7 @@ public class InitGuanKaRole : MonoBehaviour
                 mrole[i].transform.SetParent(zhong.transform);
                 mrole[i].transform.localScale = new Vector3(120, 120, 120);
                 mrole[i].transform.localPosition = Vector3.zero;
-                mrole[i].transform.localRotation = new Quaternion(0, 0, 0, 0);
+                mrole[i].transform.localRotation = Quaternion.identity;
             }
             GuankaNumber[0].text = (id - 1).ToString();
             GuankaNumber[1].text = (id).ToString();

@@ -132,13 +132,13 @@ public class InitMain : MonoBehaviour {
 	}
 	public void SetAction(){
 		int id = Player.GetInstance().GengHuanID-1001;
-		// Integer Random.Range excludes the max, so i is 1 or 2; either branch waits idie2Time[id]
+		// Integer Random.Range excludes the max, so i is 1 or 2; each branch waits its idle's time
 		// before clearing its flag.
 		int i = Random.Range(1,3);
 		if(i == 1){
 				ation[id].SetBool("Daiji1",true);
 				ation2[id].SetBool("Daiji1",true);
-				Invoke("StopAction1",idie2Time[id]);
+				Invoke("StopAction1",idie1Time[id]);
 		}
 		else{
 				ation[id].SetBool("Daiji2",true);

@@ -78,7 +78,7 @@ using System.Collections.Generic;
                     int index5 = idx * 6 + 4;
                     int index6 = idx * 6 + 5;
                     if (index4 > verts.Count - 1)
-                        return;
+                        break;
 
                     var uiVertex1 = verts[index1];
                     var uiVertex2 = verts[index2];

@@ -33,7 +33,7 @@ public class LoadAchievementDate : MonoBehaviour {
         {
             return string.Empty;
         }
-        if (nCol >= Array[0].Length)
+        if (nCol >= Array[nRow].Length)
         {
             return string.Empty;
         }
@@ -74,7 +74,7 @@ public class LoadAchievementDate : MonoBehaviour {
     }
     public string GetName(int num)
     {
-        return Array[num].ToString();
+        return string.Join(",", Array[num]);
     }
     public int GetSize()
     {

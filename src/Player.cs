@@ -401,6 +401,7 @@ public class Player : MonoBehaviour
         {
             guanka[98].tongguan = true;
             data.gameData.guanka[98].tongguan = true;
+            Save();
             return;
         }
 
@@ -529,6 +530,7 @@ public class Player : MonoBehaviour
         {
             GuankaID = 1;
             data.gameData.GuankaID = 1;
+            Save();
 
             InfoGuankaSuo();       //初始化关卡
             SetGuankaCoefficient();
@@ -1185,10 +1187,12 @@ public class Player : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+#if UNITY_EDITOR
         if( Input.GetKeyDown( KeyCode.A ) )
         {
             AddGold( 10000 );
             ChengjiuGold( 10000 );
         }
+#endif
 	}
 }

@@ -65,7 +65,7 @@ public class Skill_Button : MonoBehaviour {
         if (!Player.GetInstance().Xinshou && Player.GetInstance().Xinshou_key != 9 && Player.GetInstance().Xinshou_key != 99)
         { return; }
         
-        Tweener t = image.transform.DOLocalMoveY(image.transform.position.y - 650.0f, 0.5f, false);
+        Tweener t = image.transform.DOLocalMoveY(image.transform.localPosition.y - 650.0f, 0.5f, false);
         t.SetEase(Ease.Unset);
         t.SetUpdate(true);
         t.onComplete = () => {

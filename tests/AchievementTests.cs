@@ -27,7 +27,8 @@ public class AchievementTests
     {
         Player p = Game.Boot();
         p.SetXinShou();
-        Game.Do("key A");                                   // gold achievements 113-115 (1000, 5000, 10000)
+        p.AddGold(10000);
+        p.ChengjiuGold(10000);                              // gold achievements 113-115 (1000, 5000, 10000)
         for (int k = 0; k < 10; k++) AchievementStatic.instance.Set(AchievementType.KillMonsterNum, 1);   // 1: 10 kills
         AchievementStatic.instance.Set(AchievementType.SingleBattleItemUseNum, 1);                          // 36: an item
         Game.Do("call TanChuang/ChengJiu OnOpenPanel", "call AchievementSet StartUpdate", "call AchievementSet SetAchievement");
@@ -42,6 +43,8 @@ public class AchievementTests
             all += grid.childCount;
         }
         Assert.Equal(144, all);
+        Assert.Equal("\n1,Fighting," + p.achievementDate[0].des + ",KillMonsterNum,10,500002,100",
+            Game.Obj("Player").GetComponent<LoadAchievementDate>().GetName(1));   // the table's row as read
         // A tab shows its page alone.
         foreach (string tab in Tabs)
         {

@@ -130,6 +130,12 @@ public class BattleEndTests
         Battle.Go();
         Soldier m = Battle.Monsters[0];                      // stage 1's monster 1 x 1.5
         Assert.Equal((150, 150, 15, 30), (m.life, m.MaxLife, m.Armor, m.Power));
+        // Each step saves its own part: stage 99's clear, then the second round's stage 1.
+        p.SetGuankaID(99);
+        p.SetGuanKaType(99);
+        Assert.True(Game.Saved().guanka[98].tongguan);
+        p.SetGuankaID(100);
+        Assert.Equal(1, Game.Saved().GuankaID);
         Game.NoErrors();
     }
 

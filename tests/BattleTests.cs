@@ -286,6 +286,7 @@ public class BattleTests
         Assert.Equal((50, 2, 1), (p.gold, p.Roledata[0].SkillLV_3, p.Roledata[0].SkillLV_2));
         Assert.Equal(".1", Game.Text("Event/Panel/JiNeng2/Lv"));
 
+        Game.Obj("Event").transform.position = new Vector3(640, 360, 0);   // a screen-space canvas sits at the screen's middle
         Game.Do("call Event CloseBeibao", "wait 0.6");
         Assert.Equal(-650f, Game.Obj("Event/Panel").transform.localPosition.y);
         Assert.True(Game.Shown("Event/Open1001") && Game.Shown("Event/Close"));

@@ -23,7 +23,7 @@ public class MenuTests
         // The tutorial's end, a stage won and gold are saved; a restart reads them back.
         p.SetXinShou();
         p.SetGuanKaType(1);
-        Game.Do("key A");
+        p.AddGold2(10000);
         p = Game.Boot(restart: true);
         Assert.True(p.Xinshou);
         Assert.True(p.guanka[0].tongguan);
@@ -94,19 +94,6 @@ public class MenuTests
             Game.Do("wait 0.02");
         }
         return t;
-    }
-
-    [Fact]
-    public void KeyAAddsTenThousandGold()
-    {
-        Player p = Game.Boot();
-        Game.Do("key A");
-        Assert.Equal(13000, p.gold);
-        Assert.Equal(13000, Game.Saved().gold);
-        int i = Array.FindIndex(p.achievementDate, a => a.achievementType == AchievementType.GetGoldNum);
-        Assert.Equal(10000, p.achievementSaveInfo[i].completeNum);
-        Game.Do("call InitMain InitUI");
-        Assert.Equal("1.30万", Game.Text("InitMain/Gold"));
     }
 
     [Fact]
