@@ -134,6 +134,7 @@ public class Skill2_2 : Skill
             AnimatorStateInfo info = action.GetCurrentAnimatorStateInfo(0);
             if(!info.IsName("Run"))
             {
+                CancelInvoke("Restore");
                 Restore();
             }
             SetPower();

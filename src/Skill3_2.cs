@@ -122,6 +122,7 @@ public class Skill3_2 : Skill
         {
             if (!action.GetCurrentAnimatorStateInfo(0).IsName("Run"))
             {
+                CancelInvoke("Restore");
                 Restore();
             }
             SetPower();

@@ -204,7 +204,7 @@ public class BattleTests
                 float left = float.Parse(Game.Text(path[k] + "/Time")), spent = Time.time - cast[k];
                 Assert.InRange(left, cooldown[k] - spent - 0.1f, cooldown[k] - spent + 0.35f);
 
-                // A second cast during the cooldown does nothing (Skill2_2 gives control back twice: wait for both).
+                // A second cast during the cooldown does nothing, watched for a second.
                 int[] now = Battle.Monsters.Select(m => m.life).ToArray();
                 Cast(skill);
                 Assert.True(p.GameButtonCole && p.skillRole, skill);
@@ -221,6 +221,20 @@ public class BattleTests
             }
             Game.NoErrors();
         }
+    }
+
+    // A skill cast as soon as the one before gives control back keeps it for its own time (Skill2_1: 1.5 s).
+    [Fact]
+    public void ASkillCastRightAfterAnotherKeepsControlForItsOwnTime()
+    {
+        Player p = Close(Battle.Start(hero: 1002));
+        Cast("Skill2_2");
+        Assert.True(Battle.Until(() => p.skillRole, 3));
+        Cast("Skill2_1");
+        Game.Do("wait 1.2");
+        Assert.False(p.skillRole || p.GameButtonCole);
+        Assert.True(Battle.Until(() => p.skillRole, 0.5f));
+        Game.NoErrors();
     }
 
     [Fact]
