@@ -142,7 +142,7 @@ public class SoldierAI_Attack : SoldierAI
         BattleEntity enemy = soldier.Enemy;
         if (enemy.tag == "Player")
         {
-            harm.HarmPlayer(soldier.Power, enemy);
+            harm.HarmPlayer(soldier.Power, soldier);
         }
         else
         {

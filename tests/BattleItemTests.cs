@@ -99,6 +99,10 @@ public class BattleItemTests
         Game.Do("call InitBuff OnBuff3");
         Assert.Equal(dealt, Hurt(100));
         Assert.Equal(1000 - (int)(0.2f * dealt), m1.life);
+        p.Roledata[0].data.role_ShanBi = 1.01f;             // so does its own blow through its AI (the hero's all miss)
+        (m1.Power, m1.life) = (100, 1000);
+        Assert.True(Battle.Until(() => m1.life < 1000, 3));
+        m1.Power = 0;
         m1.life = 5;                                         // a blow it does not survive: its AI sees it die
         Hurt(100);
         Assert.True(Battle.Until(() => !Battle.Monsters.Contains(m1), 3) && p.MoniGold > 0);
