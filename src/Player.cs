@@ -784,7 +784,7 @@ public class Player : MonoBehaviour
         data.gameData.gold = gold;
 
         data.gameData.GuankaID = GuankaID;
-        data.gameData.roledata = Roledata;
+        data.gameData.roledata = (RoleData[])Roledata.Clone();
 
         int value = player_roleID - 1001;
         data.gameData.roledata[value].data = Roledata[value].data;

@@ -79,6 +79,10 @@ public class BattleEndTests
         Assert.Equal((gold, 2, false), (s.gold, s.GuankaID, s.guanka[1].tongguan));
         Wave();
         Assert.Equal((0, "2"), (p.MoniGold, Game.Text("Gameui/GuankaNumber")));
+        int lv = p.Roledata[0].Role_lv;                     // the hero's level up in the retry: one level
+        p.Roledata[0].Role_exp = p.GetWLWexp(lv + 1) - 1;
+        Assert.True(Clear(() => p.Roledata[0].Role_lv > lv));
+        Assert.Equal(lv + 1, p.Roledata[0].Role_lv);
 
         Win();
         string hero = Battle.Hero.name;
