@@ -333,9 +333,9 @@ public class Player : MonoBehaviour
         Save();
     }
 
-    public void Set_Music( bool or ) // 设置背景音乐
+    public void Set_Music( bool play ) // 设置背景音乐
     {
-        if( or == true )
+        if( play == true )
         {
             _Music.Play();
         }
@@ -655,16 +655,16 @@ public class Player : MonoBehaviour
         {
             return false;
         }
-        int NeiedExp = player_exp + num;
+        int newExp = player_exp + num;
         int LevelExp = ReturnExp( player_lv ); // 升级需要的经验
 
-        if( NeiedExp > LevelExp ) // 超出当前等级的经验值
+        if( newExp > LevelExp ) // 超出当前等级的经验值
         {
-            SetExpNumber( NeiedExp - LevelExp );
+            SetExpNumber( newExp - LevelExp );
             SetPlayerLv( 1 );
             return true;
         }
-        else if( NeiedExp == LevelExp )
+        else if( newExp == LevelExp )
         {
             SetExpNumber( 0 );
             SetPlayerLv( 1 );
@@ -672,7 +672,7 @@ public class Player : MonoBehaviour
         }
         else
         {
-            SetExpNumber( NeiedExp );
+            SetExpNumber( newExp );
         }
         return false; // 未升级
     }
@@ -741,17 +741,17 @@ public class Player : MonoBehaviour
         {
             return false;
         }
-        int NeiedExp = Roledata[key].Role_exp + num;
+        int newExp = Roledata[key].Role_exp + num;
         int LevelExp = GetWLWexp( Roledata[key].Role_lv + 1 );
 
-        if( NeiedExp > LevelExp ) // 超出当前等级的经验值
+        if( newExp > LevelExp ) // 超出当前等级的经验值
         {
-            SetRoleData( 6, key, NeiedExp - LevelExp );
+            SetRoleData( 6, key, newExp - LevelExp );
             SetRoleData( 5, key, 1 );
             SetRoleData( 7, key, 0 );
             return true;
         }
-        else if( NeiedExp == LevelExp )
+        else if( newExp == LevelExp )
         {
             SetRoleData( 6, key, 0 );
             SetRoleData( 5, key, 1 );
@@ -760,7 +760,7 @@ public class Player : MonoBehaviour
         }
         else
         {
-            SetRoleData( 6, key, NeiedExp );
+            SetRoleData( 6, key, newExp );
             return false; // 未升级
         }
     }
@@ -786,12 +786,12 @@ public class Player : MonoBehaviour
         data.gameData.GuankaID = GuankaID;
         data.gameData.roledata = (RoleData[])Roledata.Clone();
 
-        int value = player_roleID - 1001;
-        data.gameData.roledata[value].data = Roledata[value].data;
-        data.gameData.roledata[value].Role_exp = Roledata[value].Role_exp;
-        data.gameData.roledata[value].Role_lv = Roledata[value].Role_lv;
+        int roleIndex = player_roleID - 1001;
+        data.gameData.roledata[roleIndex].data = Roledata[roleIndex].data;
+        data.gameData.roledata[roleIndex].Role_exp = Roledata[roleIndex].Role_exp;
+        data.gameData.roledata[roleIndex].Role_lv = Roledata[roleIndex].Role_lv;
 
-        AchievementStatic.instance.Set( AchievementType.RoleLevel, Roledata[value].Role_lv );
+        AchievementStatic.instance.Set( AchievementType.RoleLevel, Roledata[roleIndex].Role_lv );
         for( int i = 0; i < achievementSaveInfo.Length; i++ )
         {
             data.gameData.achievementSaveInfo[i] = achievementSaveInfo[i];
@@ -867,7 +867,7 @@ public class Player : MonoBehaviour
                         data.gameData.itemNum[j] = this.itemNum[j];
                         if( this.itemNum[j] > 99 && !CheckItem() ) // 大于99个
                         {
-                            Sort1( j );
+                            InsertEmptySlot( j );
                             // 直接作为新物品处理
                             itemID[j] = itemID[j + 1];
                             this.itemNum[j + 1] = this.itemNum[j + 1] - 99;
@@ -912,7 +912,7 @@ public class Player : MonoBehaviour
         data.Save();
     }
 
-    private void Sort1( int index )
+    private void InsertEmptySlot( int index )
     {
         for( int i = index; i < itemID.Length; i++ )
         {
@@ -920,21 +920,21 @@ public class Player : MonoBehaviour
             {
                 for( int j = i; j > index; j-- )
                 {
-                    int value = itemID[j];      // 替换
+                    int id = itemID[j];      // 替换
                     itemID[j] = itemID[j - 1];
-                    itemID[j - 1] = value;
+                    itemID[j - 1] = id;
 
-                    int value1 = itemNum[j];
+                    int num = itemNum[j];
                     itemNum[j] = itemNum[j - 1];
-                    itemNum[j - 1] = value1;
+                    itemNum[j - 1] = num;
 
-                    int value2 = data.gameData.itemID[j];      // 替换数据
+                    int savedId = data.gameData.itemID[j];      // 替换数据
                     data.gameData.itemID[j] = data.gameData.itemID[j - 1];
-                    data.gameData.itemID[j - 1] = value2;
+                    data.gameData.itemID[j - 1] = savedId;
 
-                    int value3 = data.gameData.itemNum[j];
+                    int savedNum = data.gameData.itemNum[j];
                     data.gameData.itemNum[j] = data.gameData.itemNum[j - 1];
-                    data.gameData.itemNum[j - 1] = value3;
+                    data.gameData.itemNum[j - 1] = savedNum;
                 }
                 break;
             }
