@@ -448,16 +448,13 @@ public class Player : MonoBehaviour
         {
             if( wlwdata[x].role_Lv == lv )
             {
-                int Gongji = (int)( wlwdata[x].role_Atk * Roledata[key].data.role_Gongji );
-                Roledata[key].data.role_Atk = Gongji;
+                Roledata[key].data.role_Atk = (int)( wlwdata[x].role_Atk * Roledata[key].data.role_Gongji );
                 data.gameData.roledata[key].data.role_Atk = Roledata[key].data.role_Atk;
 
-                int Fangyu = (int)( wlwdata[x].role_Armor * Roledata[key].data.role_Fangyu );
-                Roledata[key].data.role_Armor = Fangyu;
+                Roledata[key].data.role_Armor = (int)( wlwdata[x].role_Armor * Roledata[key].data.role_Fangyu );
                 data.gameData.roledata[key].data.role_Armor = Roledata[key].data.role_Armor;
 
-                int Shengming = (int)( wlwdata[x].role_hp * Roledata[key].data.role_Shengming );
-                Roledata[key].data.role_hp = Shengming;
+                Roledata[key].data.role_hp = (int)( wlwdata[x].role_hp * Roledata[key].data.role_Shengming );
                 data.gameData.roledata[key].data.role_hp = Roledata[key].data.role_hp;
             }
         }
