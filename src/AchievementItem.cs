@@ -76,12 +76,12 @@ public class AchievementItem : MonoBehaviour
     }
     public void OnClick()
     {
-        object[] massage = { achievementId, rewardItemId, num };
+        object[] message = { achievementId, rewardItemId, num };
         if (achievementSet == null)
         {
             achievementSet = transform.parent.parent.parent.GetComponent<AchievementSet>();
         }
-        achievementSet.OnClickButton(massage);
+        achievementSet.OnClickButton(message);
         this.gameObject.transform.SetAsLastSibling();
         SetState(3);
     }

@@ -39,7 +39,7 @@ public class AchievementSet : MonoBehaviour
     /// <summary>
     /// 用于计算所有成就item的数量。
     /// </summary>
-    private int all_1 = 0, all_2 = 0, all_3 = 0, all_4 = 0;
+    private int otherCount = 0, fightingCount = 0, growUpCount = 0, passThroughCount = 0;
     public void StartUpdate()
     {
         player = Player.GetInstance();
@@ -65,19 +65,19 @@ public class AchievementSet : MonoBehaviour
             switch (player.achievementDate[i].leafType)
             {
                 case LeafType.Other:
-                    all_1++;
+                    otherCount++;
                     itemGameObject.transform.SetParent(otherGrid.transform);
                     break;
                 case LeafType.Fighting:
-                    all_2++;
+                    fightingCount++;
                     itemGameObject.transform.SetParent(fightingGrid.transform);
                     break;
                 case LeafType.GrowUp:
-                    all_3++;
+                    growUpCount++;
                     itemGameObject.transform.SetParent(growUpGrid.transform);
                     break;
                 case LeafType.PassThrough:
-                    all_4++;
+                    passThroughCount++;
                     itemGameObject.transform.SetParent(passThroughGrid.transform);
                     break;
                 default:
@@ -89,10 +89,10 @@ public class AchievementSet : MonoBehaviour
             itemGameObject.transform.localPosition = Vector3.zero;
             achievementItem[i] = itemGameObject.GetComponent<AchievementItem>();
         }
-        otherGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, all_1 * 180); 
-        fightingGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, all_2 * 180);  
-        growUpGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, all_3 * 180);      
-        passThroughGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, all_4 * 180);
+        otherGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, otherCount * 180); 
+        fightingGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, fightingCount * 180);  
+        growUpGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, growUpCount * 180);      
+        passThroughGrid.GetComponent<RectTransform>().sizeDelta = new Vector2(720, passThroughCount * 180);
     }
     /// <summary>
     /// 设置成就完成情况
@@ -134,11 +134,11 @@ public class AchievementSet : MonoBehaviour
                 }
             }
             //5.名字
-            string str1 = player.achievementDate[i].des;
+            string des = player.achievementDate[i].des;
             //6.进度条
-            float a = ((float)player.achievementSaveInfo[i].completeNum) / ((float)player.achievementDate[i].number);
+            float progress = ((float)player.achievementSaveInfo[i].completeNum) / ((float)player.achievementDate[i].number);
             //7.进度条数字
-            string str2 = player.achievementSaveInfo[i].completeNum + "/" + player.achievementDate[i].number;
+            string progressText = player.achievementSaveInfo[i].completeNum + "/" + player.achievementDate[i].number;
             switch (player.achievementDate[i].achievementType)
             {
 
@@ -152,13 +152,13 @@ public class AchievementSet : MonoBehaviour
                 case AchievementType.UnlockRole:
                     if (player.achievementSaveInfo[i].isComplete == 1)
                     {
-                        a = 0;
-                        str2 = "0/1";
+                        progress = 0;
+                        progressText = "0/1";
                     }
                     else
                     {
-                        a = 1;
-                        str2 = "1/1";
+                        progress = 1;
+                        progressText = "1/1";
                     }
                     break;
                 case AchievementType.RoleLevel:
@@ -168,27 +168,27 @@ public class AchievementSet : MonoBehaviour
                 case AchievementType.Checkpoint:
                     if (player.achievementSaveInfo[i].isComplete == 1)
                     {
-                        a = 0;
-                        str2 = "0/1";
+                        progress = 0;
+                        progressText = "0/1";
                     }
                     else
                     {
-                        a = 1;
-                        str2 = "1/1";
+                        progress = 1;
+                        progressText = "1/1";
                     }
                     break;
                 case AchievementType.GetGoldNum:
-                    float numGetGoldNum = ((float)player.achievementSaveInfo[i].completeNum) / ((float)player.achievementDate[i].number);
-                    str2 = (numGetGoldNum * 100).ToString("f1") + "/" + 100 + "%";
+                    float goldProgress = ((float)player.achievementSaveInfo[i].completeNum) / ((float)player.achievementDate[i].number);
+                    progressText = (goldProgress * 100).ToString("f1") + "/" + 100 + "%";
                     break;
                 case AchievementType.OnlineTimeLength:
                     if (player.achievementSaveInfo[i].isComplete == 1)
                     {
-                        str2 = player.achievementSaveInfo[i].completeNum + "/" + player.achievementDate[i].number;
+                        progressText = player.achievementSaveInfo[i].completeNum + "/" + player.achievementDate[i].number;
                     }
                     else
                     {
-                        str2 = player.achievementDate[i].number + "/" + player.achievementDate[i].number;
+                        progressText = player.achievementDate[i].number + "/" + player.achievementDate[i].number;
                     }
                     break;
                 case AchievementType.LoginDays:
@@ -201,7 +201,7 @@ public class AchievementSet : MonoBehaviour
             */
             int gamestate = player.achievementSaveInfo[i].isComplete;
             //设置成就的视图。
-            achievementItem[i].SetItem(achievementId, rewardItemId, num, imageName, str1, a, str2, gamestate);
+            achievementItem[i].SetItem(achievementId, rewardItemId, num, imageName, des, progress, progressText, gamestate);
         }
         text.text = player.zuan.ToString();
     }
@@ -237,16 +237,16 @@ public class AchievementSet : MonoBehaviour
         {
             player.AddItem(rewardItemId, num);
         }
-        string str = null;
+        string tip = null;
         for (int i = 0; i < player.itemDate.Length; i++)
         {
             if (player.itemDate[i].ID == rewardItemId)
             {
-                str = string.Format("获得{0}个{1}", num, player.itemDate[i].ItemName);
+                tip = string.Format("获得{0}个{1}", num, player.itemDate[i].ItemName);
             }
         }
         text.text = player.zuan.ToString();
-        premptLerp.IsLerp(str);
+        premptLerp.IsLerp(tip);
     }
 
 
