@@ -1,22 +1,21 @@
 using UnityEngine;
 
 public class LoadAchievementDate : MonoBehaviour {
-    string[][] Array;
+    string[][] table;
 
     void Start () {
         TextAsset textAsset = Resources.Load("txt/AchievementDate", typeof(TextAsset)) as TextAsset;
-        string strFileText = textAsset.text;
 
         //获得每一行的数据
-        string[] strLineArray = strFileText.Split('\r');
+        string[] strLineArray = textAsset.text.Split('\r');
 
         //生成数据数组
-        Array = new string[strLineArray.Length][];
+        table = new string[strLineArray.Length][];
 
 
         for (int i = 0; i < strLineArray.Length; i++)
         {
-            Array[i] = strLineArray[i].Split(',');
+            table[i] = strLineArray[i].Split(',');
         }
 
     }
@@ -29,16 +28,16 @@ public class LoadAchievementDate : MonoBehaviour {
     /// <returns></returns>
     public string GetDataByRowAndCol(int nRow, int nCol)
     {
-        if (Array.Length <= 0 || nRow >= Array.Length)
+        if (table.Length <= 0 || nRow >= table.Length)
         {
             return string.Empty;
         }
-        if (nCol >= Array[nRow].Length)
+        if (nCol >= table[nRow].Length)
         {
             return string.Empty;
         }
 
-        return Array[nRow][nCol];
+        return table[nRow][nCol];
     }
     /// <summary>
     /// 寄存id和列名
@@ -48,36 +47,36 @@ public class LoadAchievementDate : MonoBehaviour {
     /// <returns></returns>
     public string GetDataByIdAndName(int nId,string strName)
     {
-        if(Array.Length <= 0)
+        if(table.Length <= 0)
         {
             return string.Empty;
         }
-        int nRow = Array.Length;
-        int nCol = Array[0].Length;
+        int nRow = table.Length;
+        int nCol = table[0].Length;
         for (int i = 1; i < nRow; i++)
         {
             //寄存存储的id=nId的那一行
-            string IdList = string.Format("\n{0}", nId);
-            if (Array[i][0] == IdList)
+            string idCell = string.Format("\n{0}", nId);
+            if (table[i][0] == idCell)
             {
                 for (int j = 0; j < nCol; j++)
                 {
 
-                    if (Array[0][j] == strName)
+                    if (table[0][j] == strName)
                     {
-                        return Array[i][j];
+                        return table[i][j];
                     }
                 }
             }
         }
         return string.Empty;
     }
-    public string GetName(int num)
+    public string GetName(int nRow)
     {
-        return string.Join(",", Array[num]);
+        return string.Join(",", table[nRow]);
     }
     public int GetSize()
     {
-        return Array.Length;
+        return table.Length;
     }
 }
