@@ -43,8 +43,7 @@ public class Skill : MonoBehaviour {
 
     protected void Init()
     {
-        GameObject musicObj = GameObject.Find("Music").gameObject;
-        music = musicObj.GetComponent<Music>();
+        music = GameObject.Find("Music").GetComponent<Music>();
         ArrayList list = BattleManager.GetInstance().getPlayer();
         GameObject player = list[0] as GameObject;
         nav = player.GetComponent<UnityEngine.NavMeshAgent>();
@@ -113,8 +112,8 @@ public class Skill : MonoBehaviour {
 
         for (int i = 0; i < BattleManager.GetInstance().getMonsters().Count; i++)
         {
-            GameObject min = BattleManager.GetInstance().getMonsters()[i] as GameObject;
-            min.GetComponent<MostDead>().SetUIScale(true);
+            GameObject monster = BattleManager.GetInstance().getMonsters()[i] as GameObject;
+            monster.GetComponent<MostDead>().SetUIScale(true);
             
         }
         anim.ForceDo("Idle",true);
@@ -125,8 +124,7 @@ public class Skill : MonoBehaviour {
         {
             return;
         }
-        GameObject musicObj = GameObject.Find("MainCamera").gameObject;
-        musicObj.transform.DOMoveY(10, 0.3f);
+        GameObject.Find("MainCamera").transform.DOMoveY(10, 0.3f);
     }
      protected Boolean Getrestore()
     {
@@ -150,9 +148,9 @@ public class Skill : MonoBehaviour {
                 arraylist.RemoveRange(0, arraylist.Count);
                 return;
             }
-            UnityEngine.NavMeshAgent Object = AOIobject.GetComponent<UnityEngine.NavMeshAgent>();
-            Object.radius = 0.0f;
-            Object.height = 0;
+            UnityEngine.NavMeshAgent agent = AOIobject.GetComponent<UnityEngine.NavMeshAgent>();
+            agent.radius = 0.0f;
+            agent.height = 0;
         }
 
         nav.radius = 0.0f;
@@ -167,9 +165,9 @@ public class Skill : MonoBehaviour {
             GameObject AOIobject = arraylist[i] as GameObject;
             if(AOIobject!=null)
             {
-                UnityEngine.NavMeshAgent Object = AOIobject.GetComponent<UnityEngine.NavMeshAgent>();
-                Object.radius = 0.5f;
-                Object.height = 1;
+                UnityEngine.NavMeshAgent agent = AOIobject.GetComponent<UnityEngine.NavMeshAgent>();
+                agent.radius = 0.5f;
+                agent.height = 1;
             }
         }
 
