@@ -81,10 +81,10 @@ public class Skill1_3 : Skill
         {
             if (movelist.Count == 1)
             {
-                movelist2.Add(movelist2[0] as GameObject);
-                movelist2.Add(movelist2[0] as GameObject);
-                movelist2.Add(movelist2[0] as GameObject);
-                movelist2.Add(movelist2[0] as GameObject);
+                movelist2.Add(movelist2[0]);
+                movelist2.Add(movelist2[0]);
+                movelist2.Add(movelist2[0]);
+                movelist2.Add(movelist2[0]);
            Vector3 vector =     (Vector3)movelist[0];
                 vector.z -= 3.0f;
                 movelist.Add(vector);
@@ -98,36 +98,36 @@ public class Skill1_3 : Skill
             }
             else if (movelist.Count == 2)
             {
-                movelist2.Add(movelist2[0] as GameObject);
-                movelist2.Add(movelist2[1] as GameObject);
-                movelist2.Add(movelist2[0] as GameObject);
+                movelist2.Add(movelist2[0]);
+                movelist2.Add(movelist2[1]);
+                movelist2.Add(movelist2[0]);
 
-                movelist.Add( (Vector3)(movelist[0]));
-                movelist.Add((Vector3)(movelist[1]));
-                movelist.Add((Vector3)(movelist[0]));
+                movelist.Add( movelist[0]);
+                movelist.Add(movelist[1]);
+                movelist.Add(movelist[0]);
             }
             else if(movelist.Count == 3)
             {
-                movelist2.Add(movelist2[0] as GameObject);
-                movelist2.Add(movelist2[1] as GameObject);
-                movelist.Add((Vector3)(movelist[0]));
-                movelist.Add((Vector3)(movelist[1]));
+                movelist2.Add(movelist2[0]);
+                movelist2.Add(movelist2[1]);
+                movelist.Add(movelist[0]);
+                movelist.Add(movelist[1]);
             }
             else if(movelist.Count == 4)
             {
-                movelist2.Add(movelist2[0] as GameObject);
-                movelist.Add((Vector3)(movelist[0]));
+                movelist2.Add(movelist2[0]);
+                movelist.Add(movelist[0]);
             }
         }
         
     }
-    private void ListADD(Vector3 _object)
+    private void ListADD(Vector3 position)
     {
-        movelist.Add(_object);
+        movelist.Add(position);
     }
-    private void Listadd2(GameObject _object)
+    private void Listadd2(GameObject monster)
     {
-        movelist2.Add(_object);
+        movelist2.Add(monster);
     }
 
    private Boolean InfoDate()
@@ -139,7 +139,7 @@ public class Skill1_3 : Skill
         }
         movelist.RemoveRange(0, movelist.Count);
         movelist2.RemoveRange(0, movelist2.Count);
-        Boolean mariable = false;//判断不是空气！
+        Boolean found = false;//判断不是空气！
         for (int i=0;i < mostlist.Count; i++)
         {
            GameObject monster = mostlist[i] as GameObject;
@@ -150,12 +150,12 @@ public class Skill1_3 : Skill
                 {
                     ListADD(monster.transform.position);
                     Listadd2(monster);
-                    mariable = true;
+                    found = true;
                 }
             }
             
         }
-        return mariable;//返回是否有效
+        return found;//返回是否有效
     }
 
     //计算技能的伤害
@@ -186,14 +186,14 @@ public class Skill1_3 : Skill
         else
         {
             music.SetMusic1(4);
-            Vector3 obje = (Vector3)movelist[num];
-            GameObject _object_mo = movelist2[num] as GameObject;
+            Vector3 targetPosition = (Vector3)movelist[num];
+            GameObject target = movelist2[num] as GameObject;
             num++;
             skillMoveNumber++;
          
             SetPower();
-            GetPlayerObject().transform.DOMove(obje, 0.1f, false);
-            harm.SkillAlone(_object_mo,MinPower,Maxower);
+            GetPlayerObject().transform.DOMove(targetPosition, 0.1f, false);
+            harm.SkillAlone(target,MinPower,Maxower);
             texiao.SetSkill3(true);
             Invoke("Moveplayer", 0.2f);
         }

@@ -55,8 +55,7 @@ public class Skill5_2 : Skill
         {
             return;
         }
-       bool _strt= InfoDate();
-        if(!_strt)
+        if(!InfoDate())
         {
            
             return;
@@ -130,9 +129,9 @@ public class Skill5_2 : Skill
                 movelist2.Add(movelist2[0]);
 
               
-                 movelist.Add((Vector3)movelist[0]);
-                movelist.Add((Vector3)movelist[1]);
-                movelist.Add((Vector3)movelist[0]);
+                 movelist.Add(movelist[0]);
+                movelist.Add(movelist[1]);
+                movelist.Add(movelist[0]);
      
 
 
@@ -142,8 +141,8 @@ public class Skill5_2 : Skill
                 movelist2.Add(movelist2[0]);
                 movelist2.Add(movelist2[1]);
             
-                 movelist.Add((Vector3)movelist[0]);
-                movelist.Add((Vector3)movelist[1]);
+                 movelist.Add(movelist[0]);
+                movelist.Add(movelist[1]);
       
 
 
@@ -151,7 +150,7 @@ public class Skill5_2 : Skill
             else if (movelist.Count == 4)
             {
                 movelist2.Add(movelist2[0]);
-                 movelist.Add((Vector3)movelist[0]);
+                 movelist.Add(movelist[0]);
              
                 
             }
@@ -159,23 +158,23 @@ public class Skill5_2 : Skill
 
 
     }
-    void ListADD(Vector3 _object)
+    void ListADD(Vector3 position)
     {
-        movelist.Add(_object);
+        movelist.Add(position);
     }
 
-    void Listadd2(GameObject _object)
+    void Listadd2(GameObject monster)
     {
-        movelist2.Add(_object);
+        movelist2.Add(monster);
     
     }
 
     bool  InfoDate()
     {
         
-        ArrayList _movelist = GetMostList();
+        ArrayList mostlist = GetMostList();
 
-        if (_movelist == null)
+        if (mostlist == null)
         {
         
             return false;
@@ -189,29 +188,29 @@ public class Skill5_2 : Skill
 
        
         
-        bool or=false;
+        bool found=false;
         //获取
-        for (int i = 0; i < _movelist.Count; i++)
+        for (int i = 0; i < mostlist.Count; i++)
         {
-            GameObject _object = _movelist[i] as GameObject;
-            if (_object != null)
+            GameObject monster = mostlist[i] as GameObject;
+            if (monster != null)
             {
-                BattleEntity be=_object.GetComponent<BattleEntity>();
+                BattleEntity be=monster.GetComponent<BattleEntity>();
 
                 // Positions and objects are added in the same order, so one index names a position
                 // and its enemy.
-                if (Vector3.Distance(GetPlayerObject().transform.position, _object.transform.position) < 12&&be.life>0)
+                if (Vector3.Distance(GetPlayerObject().transform.position, monster.transform.position) < 12&&be.life>0)
                 {
   
-                    ListADD(_object.transform.position);
-                    Listadd2(_object);
+                    ListADD(monster.transform.position);
+                    Listadd2(monster);
 
-                    or=true;
+                    found=true;
                 }
             }
         }
 
-        return or;
+        return found;
     }
 
     void SetPower()
@@ -253,8 +252,8 @@ public class Skill5_2 : Skill
 
         // Positions were captured at cast time, so the player dashes to where each enemy stood
         // then, even if it has moved.
-        Vector3 _vector = (Vector3)movelist[num];
-        GameObject _target = movelist2[num] as GameObject;
+        Vector3 targetPosition = (Vector3)movelist[num];
+        GameObject target = movelist2[num] as GameObject;
         num++;
 
 
@@ -262,12 +261,11 @@ public class Skill5_2 : Skill
 
         skillMoveNumber++;
         SetPower();
-        GameObject _gameobject = GetPlayerObject();
         // The 0.1 s move finishes before the next call at 0.2 s, so each dash lands before the
         // following one starts.
-        _gameobject.transform.DOMove(_vector, 0.1f);
+        GetPlayerObject().transform.DOMove(targetPosition, 0.1f);
 
-        harm.SkillAlone(_target, MinPower, Maxower);
+        harm.SkillAlone(target, MinPower, Maxower);
 
         texiao.SetSkill2(true);
         Invoke("Moveplayer", 0.2f);
