@@ -208,8 +208,7 @@ public class Skill1_3 : Skill
     {
         if (Timenum > 0.1f)
         {
-            string number = Timenum.ToString("F1");
-            mtext.text = number;
+            mtext.text = Timenum.ToString("F1");
             Timenum -= 0.1f;
             mimage.fillAmount = Timenum / time;
             Invoke("DateTime", 0.1f);

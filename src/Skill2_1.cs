@@ -100,8 +100,7 @@ public class Skill2_1 : Skill
     {
         if (Timenum > 0.1f)
         {
-            string number = Timenum.ToString("F1");
-            mtext.text = number;
+            mtext.text = Timenum.ToString("F1");
             Timenum -= 0.1f;
             mimage.fillAmount = Timenum / time;
             Invoke("DateTime", 0.1f);

@@ -140,8 +140,7 @@ public class Skill3_2 : Skill
 
         if (Timenum > 0.1f)
         {
-            string str = Timenum.ToString("F1");
-            mtext.text = str;
+            mtext.text = Timenum.ToString("F1");
             Timenum -= 0.1f;
 
             mimage.fillAmount = Timenum / time;

@@ -131,8 +131,7 @@ public class Skill5_1 : Skill
         // With time 5, the first tick shows 5.0 with fill 0.98.
         if(Timenum>0.1f)
         {
-            string _text= Timenum.ToString("F1");
-            mtext.text=_text;
+            mtext.text=Timenum.ToString("F1");
             Timenum-=0.1f;
 
             mimage.fillAmount=Timenum/time;

@@ -279,8 +279,7 @@ public class Skill5_2 : Skill
     {
         if (Timenum > 0.1f)
         {
-            string _text = Timenum.ToString("F1");
-            mtext.text = _text;
+            mtext.text = Timenum.ToString("F1");
             Timenum -= 0.1f;
 
             mimage.fillAmount = Timenum / time;
