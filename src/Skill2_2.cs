@@ -100,9 +100,9 @@ public class Skill2_2 : Skill
             if (Vector3.Distance(player.transform.position, Object.transform.position) < 5)
             {
 
-                OnTestPosition object_ = Object.GetComponent<OnTestPosition>();
+                OnTestPosition testPosition = Object.GetComponent<OnTestPosition>();
 
-                Tweener tweener = Object.transform.DOMove(object_.Gettest().transform.position, 0.2f, false);
+                Tweener tweener = Object.transform.DOMove(testPosition.Gettest().transform.position, 0.2f, false);
                 tweener.SetEase(Ease.OutSine);
 
 

@@ -100,9 +100,9 @@ public class Skill4_2 : Skill
 
             if (Vector3.Distance(parentRole.transform.position, emery.transform.position) < 5)
             {
-                OnTestPosition p = emery.GetComponent<OnTestPosition>();
+                OnTestPosition testPosition = emery.GetComponent<OnTestPosition>();
 
-                emery.transform.DOMove(p.Gettest().transform.position, 0.2f).SetEase(Ease.OutSine);
+                emery.transform.DOMove(testPosition.Gettest().transform.position, 0.2f).SetEase(Ease.OutSine);
 
             }
         }

@@ -157,10 +157,10 @@ public class Skill5_3 : Skill
             //距离
             if (Vector3.Distance(_gameobject.transform.position, _object.transform.position) < 5)
             {
-                OnTestPosition _canvas=_object.GetComponent<OnTestPosition>();
+                OnTestPosition testPosition=_object.GetComponent<OnTestPosition>();
                 // Each knocked-back monster tweens to its own OnTestPosition.Gettest() point over
                 // 0.2 s with OutSine easing.
-                _object.transform.DOMove(_canvas.Gettest().transform.position,0.2f).SetEase(Ease.OutSine);
+                _object.transform.DOMove(testPosition.Gettest().transform.position,0.2f).SetEase(Ease.OutSine);
             }
 		}
     }
