@@ -61,9 +61,9 @@ public class BattleManager : MonoBehaviour {
         {
             xinshou.SetActive(true);
         }
-        GameObject sss = GameObject.Find("Music2");
-        Music2 scc = sss.GetComponent<Music2>();
-        scc.SetMusic(0);
+        GameObject music2 = GameObject.Find("Music2");
+        Music2 music = music2.GetComponent<Music2>();
+        music.SetMusic(0);
 		Debug.Log("BattleManager started!");
 	}
 
@@ -104,9 +104,9 @@ public class BattleManager : MonoBehaviour {
 	{
 		_bronRoom = Random.Range(0, _maxRoom);
         Player.GetInstance().Player_Position = _bronRoom;
-		Transform enemyBorn = GameObject.Find("R_" + _bronRoom.ToString()).transform;
+		Transform playerBorn = GameObject.Find("R_" + _bronRoom.ToString()).transform;
         string path = "Roles/Heros/" + Player.GetInstance().player_roleID.ToString();
-		var player = Instantiate(Resources.Load(path), enemyBorn.position, enemyBorn.rotation) as GameObject;
+		var player = Instantiate(Resources.Load(path), playerBorn.position, playerBorn.rotation) as GameObject;
         Player p = Player.GetInstance();
         Soldier ssp = player.GetComponent<Soldier>();
         int xx=p.player_roleID-1001;
@@ -126,35 +126,35 @@ public class BattleManager : MonoBehaviour {
         Transform enemyBorn = GameObject.Find("R_" + k.ToString()).transform;
         if (_BossMonsters.Count != 0)
         {
-            GuankaMonsterNumber star = (GuankaMonsterNumber)_BossMonsters[0];
-            if (star.monsterNumber_1 > 0)
+            GuankaMonsterNumber wave = (GuankaMonsterNumber)_BossMonsters[0];
+            if (wave.monsterNumber_1 > 0)
             {
-                for (int i = 0; i < star.monsterNumber_1; i++)
+                for (int i = 0; i < wave.monsterNumber_1; i++)
                 {
                     Vector3 ss = new Vector3(Random.Range(1f, 10f), 0f, Random.Range(1f, 10f));
-                    string path = "Roles/Monsters/" + star.monsterID_1.ToString();
+                    string path = "Roles/Monsters/" + wave.monsterID_1.ToString();
                     var monster = Instantiate(Resources.Load(path), enemyBorn.position + ss, enemyBorn.rotation) as GameObject;
-                    SetBossMonsterdata(monster, star.monsterID_1);
+                    SetBossMonsterdata(monster, wave.monsterID_1);
                 }
             }
-            if (star.monsterNumber_2 > 0)
+            if (wave.monsterNumber_2 > 0)
             {
-                for (int i = 0; i < star.monsterNumber_2; i++)
+                for (int i = 0; i < wave.monsterNumber_2; i++)
                 {
                     Vector3 ss = new Vector3(Random.Range(1f, 10f), 0f, Random.Range(1f, 10f));
-                    string path = "Roles/Monsters/" + star.monsterID_2.ToString();
+                    string path = "Roles/Monsters/" + wave.monsterID_2.ToString();
                     var monster = Instantiate(Resources.Load(path), enemyBorn.position + ss, enemyBorn.rotation) as GameObject;
-                    SetBossMonsterdata(monster, star.monsterID_2);
+                    SetBossMonsterdata(monster, wave.monsterID_2);
                 }
             }
-            if (star.monsterNumber_3 > 0)
+            if (wave.monsterNumber_3 > 0)
             {
-                for (int i = 0; i < star.monsterNumber_3; i++)
+                for (int i = 0; i < wave.monsterNumber_3; i++)
                 {
                     Vector3 ss = new Vector3(Random.Range(1f, 10f), 0f, Random.Range(1f, 10f));
-                    string path = "Roles/Monsters/" + star.monsterID_3.ToString();
+                    string path = "Roles/Monsters/" + wave.monsterID_3.ToString();
                     var monster = Instantiate(Resources.Load(path), enemyBorn.position + ss, enemyBorn.rotation) as GameObject;
-                    SetBossMonsterdata(monster, star.monsterID_3);
+                    SetBossMonsterdata(monster, wave.monsterID_3);
                 }
             }
         }
@@ -225,37 +225,37 @@ public class BattleManager : MonoBehaviour {
         int k = GetPosition(p.Player_Position);
         p.Player_Position = k;
         Transform enemyBorn = GameObject.Find("R_" + k).transform;
-        GuankaMonsterNumber star = (GuankaMonsterNumber)_listMonsters[0];
-        if (star.monsterNumber_1 > 0)
+        GuankaMonsterNumber wave = (GuankaMonsterNumber)_listMonsters[0];
+        if (wave.monsterNumber_1 > 0)
         {
-            for (int i= 0; i < star.monsterNumber_1; i++)
+            for (int i= 0; i < wave.monsterNumber_1; i++)
             {
                  Vector3 ss = new Vector3(Random.Range(1f, 10f), 0f, Random.Range(1f, 10f));
-                string path = "Roles/Monsters/" + star.monsterID_1.ToString();
+                string path = "Roles/Monsters/" + wave.monsterID_1.ToString();
                 var monster = Instantiate(Resources.Load(path), enemyBorn.position+ss, enemyBorn.rotation) as GameObject;
-                SetMonsterdata(monster, star.monsterID_1);
+                SetMonsterdata(monster, wave.monsterID_1);
             }
         }
 
-        if (star.monsterNumber_2 > 0)
+        if (wave.monsterNumber_2 > 0)
         {
-            for (int i = 0; i < star.monsterNumber_2; i++)
+            for (int i = 0; i < wave.monsterNumber_2; i++)
             {
                Vector3 ss = new Vector3(Random.Range(1f, 10f), 0f, Random.Range(1f, 10f));
-                string path = "Roles/Monsters/" + star.monsterID_2.ToString();
+                string path = "Roles/Monsters/" + wave.monsterID_2.ToString();
                 var monster = Instantiate(Resources.Load(path), enemyBorn.position+ss, enemyBorn.rotation) as GameObject;
-                SetMonsterdata(monster, star.monsterID_2);
+                SetMonsterdata(monster, wave.monsterID_2);
             }
         }
 
-        if (star.monsterNumber_3 > 0)
+        if (wave.monsterNumber_3 > 0)
         {
-            for (int i = 0; i < star.monsterNumber_3; i++)
+            for (int i = 0; i < wave.monsterNumber_3; i++)
             {
                Vector3 ss = new Vector3(Random.Range(1f, 10f), 0f, Random.Range(1f, 10f));
-                string path = "Roles/Monsters/" + star.monsterID_3.ToString();
+                string path = "Roles/Monsters/" + wave.monsterID_3.ToString();
                 var monster = Instantiate(Resources.Load(path), enemyBorn.position+ss, enemyBorn.rotation) as GameObject;
-                SetMonsterdata(monster, star.monsterID_3);
+                SetMonsterdata(monster, wave.monsterID_3);
             }
         }
         _listMonsters.RemoveAt(0);
@@ -295,7 +295,7 @@ public class BattleManager : MonoBehaviour {
 
     private float GetCoefficient(int id,int type)
     {
-        float p = 0f;
+        float coefficient = 0f;
         Player ps= Player.GetInstance();
         for (int i = 0; i < ps.monsterinfo.Length; i++)
         {
@@ -303,19 +303,19 @@ public class BattleManager : MonoBehaviour {
             {
                 if (type == 1)
                 {
-                    p = ps.monsterinfo[i].atkCoefficient;
+                    coefficient = ps.monsterinfo[i].atkCoefficient;
                 }
                 else if (type == 2)
                 {
-                    p = ps.monsterinfo[i].armorCoefficient;
+                    coefficient = ps.monsterinfo[i].armorCoefficient;
                 }
                 else
                 {
-                    p = ps.monsterinfo[i].hpCoefficient;
+                    coefficient = ps.monsterinfo[i].hpCoefficient;
                 }
             }
         }
-        return p;
+        return coefficient;
     }
 
     public void RemoveSoldier(Soldier soldier)
