@@ -51,7 +51,7 @@ public class Harm : MonoBehaviour {
 				int rand = UnityEngine.Random.Range(0, 101);				
 				float re=harm*0.1f;	
 				//伤害增加随机数
-				int s = UnityEngine.Random.Range((int)((int)harm-re), (int)((int)harm+re));
+				int s = UnityEngine.Random.Range((int)(harm-re), (int)(harm+re));
 				int count=1;
 				if(rand<baoji){count+=1;}
 				s*=count;
@@ -64,8 +64,8 @@ public class Harm : MonoBehaviour {
 				if (entity.life <= 0 &&soldier.deadType) {
 					soldier.deadType=false;
 					SoldierAI_Dead soldier_Dead=go.GetComponent<SoldierAI_Dead>();
-				    GameObject sd=go.transform.FindChild("xiaoguaijiaoxia").gameObject;
-					sd.SetActive (false);				
+				    GameObject jiaoxia=go.transform.FindChild("xiaoguaijiaoxia").gameObject;
+					jiaoxia.SetActive (false);				
 					soldier_Dead.SetRemObject ();
 				}				
 				GameObject mingzhong=go.transform.Find("mingzhong1").gameObject;
@@ -113,7 +113,7 @@ public class Harm : MonoBehaviour {
 		int rand = UnityEngine.Random.Range(0, 101);	
 		float re=harm*0.1f;	
 		//伤害增加随机数
-		int s = UnityEngine.Random.Range((int)((int)harm-re), (int)((int)harm+re));
+		int s = UnityEngine.Random.Range((int)(harm-re), (int)(harm+re));
 		int count=1;
 		if(rand<baoji){count+=1;}
 		s*=count;
@@ -133,8 +133,7 @@ public class Harm : MonoBehaviour {
 		//返伤即时触发	
 		if (instance.buff_fanshang != 0) {
 			float fanshang =Player.GetInstance().buff_fanshang*s;
-			int ag=(int)fanshang;
-			entity.life-=ag;
+			entity.life-=(int)fanshang;
 		}		
 
 		//判断暴击
@@ -174,7 +173,7 @@ public class Harm : MonoBehaviour {
 					int baoji=(int)(Baoji*100);
 					int rand = UnityEngine.Random.Range(0, 101);
 					float re=harm*0.1f;					
-					int s = UnityEngine.Random.Range((int)((int)harm-re), (int)((int)harm+re));
+					int s = UnityEngine.Random.Range((int)(harm-re), (int)(harm+re));
 					int count=1;
 					if(rand<baoji){count+=1;}
 					s*=count;
@@ -218,7 +217,7 @@ public class Harm : MonoBehaviour {
 			int baoji=(int)(Baoji*100);
 			int rand = UnityEngine.Random.Range(0, 101);
 			float re=harm*0.1f;					
-			int s = UnityEngine.Random.Range((int)((int)harm-re), (int)((int)harm+re));
+			int s = UnityEngine.Random.Range((int)(harm-re), (int)(harm+re));
 			int count=1;
 			if(rand<baoji){count+=1;}
 			s*=count;
