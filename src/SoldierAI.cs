@@ -47,10 +47,10 @@ public abstract class SoldierAI : MonoBehaviour
     /// </summary>
     protected bool SeachingEnemy()
     {
-        object obj = aoi.getNearest();
-        if (obj != null)
+        object nearest = aoi.getNearest();
+        if (nearest != null)
         {
-            soldier.Enemy = (obj as GameObject).GetComponent<BattleEntity>();
+            soldier.Enemy = (nearest as GameObject).GetComponent<BattleEntity>();
             return true;
         }
         return false;

@@ -4,7 +4,7 @@ using DG.Tweening;
 
 public class SoldierAI_Attack : SoldierAI
 {
-    private GameObject _object;
+    private GameObject _hit;
     private ArrayList list = new ArrayList ();
 
     public void Attack()
@@ -25,8 +25,8 @@ public class SoldierAI_Attack : SoldierAI
                     if (!Player.GetInstance().skill1)
                     {
                         GameObject Gameshouxin = GameObject.Find("Gameui").transform.Find("Skill1").gameObject;
-                        IsXinshou i = Gameshouxin.GetComponent<IsXinshou>();
-                        i.SetXianshi(0);
+                        IsXinshou isXinshou = Gameshouxin.GetComponent<IsXinshou>();
+                        isXinshou.SetXianshi(0);
                     }
                 }
                 else if (Player.GetInstance().Xinshou_key == 3)
@@ -34,8 +34,8 @@ public class SoldierAI_Attack : SoldierAI
                     if (!Player.GetInstance().skill2)
                     {
                         GameObject Gameshouxin = GameObject.Find("Gameui").transform.Find("Skill1").gameObject;
-                        IsXinshou i = Gameshouxin.GetComponent<IsXinshou>();
-                        i.SetXianshi(1);
+                        IsXinshou isXinshou = Gameshouxin.GetComponent<IsXinshou>();
+                        isXinshou.SetXianshi(1);
                     }
                 }
                 else if (Player.GetInstance().Xinshou_key == 4)
@@ -43,8 +43,8 @@ public class SoldierAI_Attack : SoldierAI
                     if (!Player.GetInstance().skill3)
                     {
                         GameObject Gameshouxin = GameObject.Find("Gameui").transform.Find("Skill1").gameObject;
-                        IsXinshou i = Gameshouxin.GetComponent<IsXinshou>();
-                        i.SetXianshi(2);
+                        IsXinshou isXinshou = Gameshouxin.GetComponent<IsXinshou>();
+                        isXinshou.SetXianshi(2);
                     }
                 }
             }            
@@ -55,7 +55,7 @@ public class SoldierAI_Attack : SoldierAI
         {
             InvokeRepeating("Thinking", 1.5f, reactionSpeed + 0.8f);
             anim.ForceDo("Idle", true);
-            _object = gameObject.transform.Find("Hit").gameObject;
+            _hit = gameObject.transform.Find("Hit").gameObject;
             if (enemy != null && enemy.life > 0)
             {
                 InvokeRepeating("SetTx2", 1.5f, soldier.AtkTime);
@@ -69,8 +69,8 @@ public class SoldierAI_Attack : SoldierAI
     {
         if (gameObject.GetComponent<Soldier>().life > 0)
         {
-            _object.SetActive(false);
-            _object.SetActive(true);
+            _hit.SetActive(false);
+            _hit.SetActive(true);
             transform.Find("Music").GetComponent<MusicMonster>().Play();
             anim.ForceDo("Attack", true);
         }
@@ -85,7 +85,7 @@ public class SoldierAI_Attack : SoldierAI
             {
                 if (gameObject.GetComponent<Soldier>().life < 1)
                 {
-                    _object.SetActive(false);
+                    _hit.SetActive(false);
                     CancelInvoke("SetTx2");
                     transform.Find("Music").GetComponent<AudioSource>().Stop();
                     return;
@@ -93,14 +93,14 @@ public class SoldierAI_Attack : SoldierAI
                 else
                 {
                     transform.Find("Music").GetComponent<MusicMonster>().Play();
-                    _object.SetActive(false);
-                    _object.SetActive(true);
+                    _hit.SetActive(false);
+                    _hit.SetActive(true);
                 }
             }
         }
         else
         {
-            _object.SetActive(false);
+            _hit.SetActive(false);
             CancelInvoke("SetTx2");
             return;
         }
@@ -129,8 +129,8 @@ public class SoldierAI_Attack : SoldierAI
 					go.GetComponent<SoldierAI_Attack>().StopThinkingAndChangeAI(SoldierAI_Controller.TRYAI.IDLE);
                     // 让敌方行为停止
                     
-                    GameObject go1 = BattleManager.GetInstance().getPlayer()[0] as GameObject;
-					go1.GetComponent<SoldierAI_Attack>().StopThinkingAndChangeAI2(SoldierAI_Controller.TRYAI.DEAD);
+                    GameObject role = BattleManager.GetInstance().getPlayer()[0] as GameObject;
+					role.GetComponent<SoldierAI_Attack>().StopThinkingAndChangeAI2(SoldierAI_Controller.TRYAI.DEAD);
 				}				
 			}
 		}
