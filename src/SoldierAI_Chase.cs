@@ -43,7 +43,7 @@ public class SoldierAI_Chase : SoldierAI {
 
     private void RunMusic()
     {
-        GameObject Music = GameObject.Find("Music").gameObject;
+        GameObject Music = GameObject.Find("Music");
         global::Music mu = Music.GetComponent<global::Music>();
         mu.Setrun();
     }
@@ -69,8 +69,8 @@ public class SoldierAI_Chase : SoldierAI {
 			} else {
 				BattleEntity enemy = soldier.Enemy;
 				nav.SetDestination(enemy.transform.position);
-				GameObject Music = GameObject.Find("Music2");
-				Music2 mu=Music.GetComponent<Music2>();
+				GameObject music2 = GameObject.Find("Music2");
+				Music2 mu=music2.GetComponent<Music2>();
 				if (enemy.tag != "Player")
 				{
 					RunMusic();					
