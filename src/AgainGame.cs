@@ -15,10 +15,10 @@ public class AgainGame: MonoBehaviour
        
         BattleManager battlemanager = BattleManager.GetInstance();
         battlemanager.RemoveAllMonster();
-        string date = GetGuankaName(Player.GetInstance().GuankaID);
+        string guankaName = GetGuankaName(Player.GetInstance().GuankaID);
         // The scene switch only takes effect after this frame, so the lines below still run and
         // their state carries into the new scene.
-        Application.LoadLevel(date);
+        Application.LoadLevel(guankaName);
         Time.timeScale = 1.0f;
         Player.GetInstance().ChengjiuGold(Player.GetInstance().MoniGold);
         // When the Xinshou flag is false, progress is stored through XinShouDate instead of the
@@ -47,8 +47,8 @@ public class AgainGame: MonoBehaviour
       
       
 
-        GameObject GameObj = BattleManager.GetInstance().getPlayer()[0] as GameObject;
-        RoleScale roleScale = GameObj.GetComponent<RoleScale>();
+        GameObject role = BattleManager.GetInstance().getPlayer()[0] as GameObject;
+        RoleScale roleScale = role.GetComponent<RoleScale>();
         roleScale.SetScale(false);
 
         Player.GetInstance().GameBackTexiao = true;
@@ -63,8 +63,8 @@ public class AgainGame: MonoBehaviour
     private void BackGames()
     {
     
-        string date = GetGuankaName(Player.GetInstance().GuankaID);
-        Application.LoadLevel(date);
+        string guankaName = GetGuankaName(Player.GetInstance().GuankaID);
+        Application.LoadLevel(guankaName);
     }
 
     public void CloseGame()

@@ -19,13 +19,13 @@ public class LoseGame : MonoBehaviour {
 		GameObject Event=GameObject.Find("Event");
 		Skill_Button skillButton=Event.GetComponent<Skill_Button> ();
 		skillButton.CloseBeibao ();
-		GameObject gameObject = BattleManager.GetInstance ().getPlayer()[0] as GameObject;
+		GameObject role = BattleManager.GetInstance ().getPlayer()[0] as GameObject;
 		//玩家死亡动画
 		Player insance=Player.GetInstance();
 		if (insance.player_roleID == 1001) {
-			gameObject.GetComponent<RoleAnimation>().ForceDo ("Detah", true);
+			role.GetComponent<RoleAnimation>().ForceDo ("Detah", true);
 		}else{
-			gameObject.GetComponent<RoleAnimation>().ForceDo ("Death", true);
+			role.GetComponent<RoleAnimation>().ForceDo ("Death", true);
 		}
 		//关闭怪物ai
 		aoi = GetComponent<BattleEntityAOI>();
@@ -57,7 +57,7 @@ public class LoseGame : MonoBehaviour {
 		Music2 music=music2.GetComponent<Music2>();
 		music.SetMusic (6);
 		GameObject ui=GameObject.Find ("UI");
-		GameObject success=ui.transform.Find ("Lose").gameObject;
-		success.SetActive (true);	
+		GameObject lose=ui.transform.Find ("Lose").gameObject;
+		lose.SetActive (true);	
 	}
 }
