@@ -11,7 +11,7 @@ public class SetXianShi : MonoBehaviour {
     public GameObject Skull3;
     public GameObject Attck;
 
-    private GameObject _objcet;  //背景音乐
+    private GameObject _music;  //背景音乐
 
     public void SetSkill1(bool or)
     {
@@ -39,8 +39,8 @@ public class SetXianShi : MonoBehaviour {
 
               // Find needs an object named Music in the scene, or the GetComponent call below
               // fails on null.
-              _objcet = GameObject.Find("Music").gameObject;
-            Music m = _objcet.GetComponent<Music>();
+              _music = GameObject.Find("Music");
+            Music m = _music.GetComponent<Music>();
 
             // Here role IDs are offset by 1000, so roles 1001–1003 pick SetMusic1–3 and any other
             // role plays no sound.
