@@ -96,8 +96,7 @@ public class InfoGameDate : MonoBehaviour {
         int exp= player.ReturnExp(player.player_lv);
         // The fill is the player's experience over the level's requirement: 150 of 600 gives 0.25
         // and the text 25.0%.
-        float x = (float)player.player_exp / (float)exp;
-        player_exp.fillAmount = x;
+        player_exp.fillAmount = (float)player.player_exp / (float)exp;
         player_expText.text = ((float)player.player_exp / (float)player.ReturnExp(player.player_lv) * 100.0000f).ToString("F1") + "%";
     }
 }

@@ -63,8 +63,7 @@ public class InitBuff : MonoBehaviour {
         {
             if (player.itemDate[i].ID == id)
             {
-                string va = player.itemDate[i].Value;
-                Value =int.Parse(va);
+                Value =int.Parse(player.itemDate[i].Value);
             }
         }
         return Value;

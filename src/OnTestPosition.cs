@@ -24,16 +24,14 @@ public class OnTestPosition : MonoBehaviour {
         {
             // Role IDs start at 1001, so role 1003 reads Roledata[2].
             int rolenums = Player.GetInstance().player_roleID - 1001;
-            string LevelSkill = Player.GetInstance().Roledata[rolenums].Role_lv.ToString();
-            LV.text = LevelSkill;
+            LV.text = Player.GetInstance().Roledata[rolenums].Role_lv.ToString();
         }
     }
 
     public void OnUpLv()
     {
          int rolenums = Player.GetInstance().player_roleID - 1001;
-         string LevelSkill = Player.GetInstance().Roledata[rolenums].Role_lv.ToString();
-         LV.text = LevelSkill;
+         LV.text = Player.GetInstance().Roledata[rolenums].Role_lv.ToString();
     }
     
     public void SetBuffText(string str)
