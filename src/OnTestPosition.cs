@@ -66,8 +66,8 @@ public class OnTestPosition : MonoBehaviour {
         if(Player.GetInstance().Boss_ShuaXin)
         {
             ArrayList player = BattleManager.GetInstance().getPlayer();
-            GameObject obj = player[0] as GameObject;
-            transform.LookAt(obj.transform.position);
+            GameObject role = player[0] as GameObject;
+            transform.LookAt(role.transform.position);
             this.gameObject.transform.DOMove(HitPosition.transform.position, 0.4f);
         }
     }
