@@ -58,28 +58,26 @@ public class InitMain : MonoBehaviour {
 
 		player_lv.text = player.player_lv.ToString();
 
-		float str_gold = 0;
+		float shown_gold = 0;
 		// Above 10000, gold is divided by 10000 and shown with the F format plus the suffix, e.g.
 		// 12345 becomes 1.23; exactly 10000 still shows as a plain number.
 		if(player.gold>10000){
-			str_gold = (float)player.gold/10000f;
+			shown_gold = (float)player.gold/10000f;
 
-			player_gold.text = str_gold.ToString("F")+"万"; 
+			player_gold.text = shown_gold.ToString("F")+"万"; 
 		}
 		else{
-			str_gold = player.gold;
-			player_gold.text = str_gold.ToString();
+			shown_gold = player.gold;
+			player_gold.text = shown_gold.ToString();
 		}
 		player_zuan.text = player.zuan.ToString();
 
-		int i = player.ReturnExp((int)player.player_lv);
 		// Bar fill is current exp over ReturnExp of the current level, e.g. 50 of 200 gives 0.25
 		// and the text 25.0%.
-		float player_tiao = (float)player.player_exp/(float)i;
-		player_exp.fillAmount = player_tiao;
+		player_exp.fillAmount = (float)player.player_exp/(float)player.ReturnExp(player.player_lv);
 
 
-		player_expText.text = ((float)player.player_exp/(float)player.ReturnExp((int)player.player_lv)*100f).ToString("F1")+"%";
+		player_expText.text = ((float)player.player_exp/(float)player.ReturnExp(player.player_lv)*100f).ToString("F1")+"%";
 
 		wlw.InitWLWData(player.player_roleID);
 
@@ -90,37 +88,35 @@ public class InitMain : MonoBehaviour {
 		Player player = Player.GetInstance();
 		player_lv.text = player.player_lv.ToString();
 		
-		float str_gold = 0;
+		float shown_gold = 0;
 		if(player.gold>10000){
-			str_gold = (float)player.gold/10000f;
+			shown_gold = (float)player.gold/10000f;
 			
-			player_gold.text = str_gold.ToString("F")+"万"; 
+			player_gold.text = shown_gold.ToString("F")+"万"; 
 		}
 		else{
-			str_gold = player.gold;
-			player_gold.text = str_gold.ToString();
+			shown_gold = player.gold;
+			player_gold.text = shown_gold.ToString();
 		}
 		player_zuan.text = player.zuan.ToString();
 		
-		int i = player.ReturnExp((int)player.player_lv);
-		float player_tiao = (float)player.player_exp/(float)i;
-		player_exp.fillAmount = player_tiao;
+		player_exp.fillAmount = (float)player.player_exp/(float)player.ReturnExp(player.player_lv);
 
 
-		player_expText.text = ((float)player.player_exp/(float)player.ReturnExp((int)player.player_lv)*100f).ToString("F1")+"%";
+		player_expText.text = ((float)player.player_exp/(float)player.ReturnExp(player.player_lv)*100f).ToString("F1")+"%";
 	}
-	public void SetJiaoSeActive(bool or){
+	public void SetJiaoSeActive(bool active){
 		for(int i = 0;i<5;i++){
-			jiaose[i].SetActive(or);
-			Zhu[i].SetActive(or);
+			jiaose[i].SetActive(active);
+			Zhu[i].SetActive(active);
 		}
 	}
 
 	public void SetJiaoSe(){
 		SetAction();
-		int i = Player.GetInstance().player_roleID-1001;
+		int id = Player.GetInstance().player_roleID-1001;
 		for(int j =0;j<5;j++){
-			if(i == j ){
+			if(id == j ){
 				jiaose[j].SetActive(true);
 				Zhu[j].SetActive(true);
 			}
@@ -132,10 +128,10 @@ public class InitMain : MonoBehaviour {
 	}
 	public void SetAction(){
 		int id = Player.GetInstance().GengHuanID-1001;
-		// Integer Random.Range excludes the max, so i is 1 or 2; each branch waits its idle's time
+		// Integer Random.Range excludes the max, so idle is 1 or 2; each branch waits its idle's time
 		// before clearing its flag.
-		int i = Random.Range(1,3);
-		if(i == 1){
+		int idle = Random.Range(1,3);
+		if(idle == 1){
 				ation[id].SetBool("Daiji1",true);
 				ation2[id].SetBool("Daiji1",true);
 				Invoke("StopAction1",idie1Time[id]);
@@ -151,14 +147,12 @@ public class InitMain : MonoBehaviour {
 			ation[id].SetBool("Daiji1",false);
 			ation2[id].SetBool("Daiji1",false);
 		// The next idle starts 4 to 7 whole seconds later.
-		int i = Random.Range(4,8);
-		Invoke("SetAction",i);
+		Invoke("SetAction",Random.Range(4,8));
 	}
 	void StopAction2(){
 		int id = Player.GetInstance().GengHuanID-1001;
 			ation[id].SetBool("Daiji2",false);
 			ation2[id].SetBool("Daiji2",false);
-		int i = Random.Range(4,8);
-		Invoke("SetAction",i);
+		Invoke("SetAction",Random.Range(4,8));
 	}
 }
