@@ -42,15 +42,15 @@ public class UpDataWLW : MonoBehaviour {
 
 		Player player = Player.GetInstance();
 
-		Role_Info role = new Role_Info();
+		Role_Info info = new Role_Info();
 
-		int id = 0;
-		// Linear search by role_id; if nothing matches, role keeps its freshly built value and id
+		int index = 0;
+		// Linear search by role_id; if nothing matches, info keeps its freshly built value and index
 		// stays 0, so entry 0's level is shown.
 		for(int i = 0;i<player.Roledata.Length;i++){
 			if(player.Roledata[i].data.role_id == roleID){
-				role = player.Roledata[i].data;
-				id = i;
+				info = player.Roledata[i].data;
+				index = i;
 				break;
 			}
 		}
@@ -58,11 +58,11 @@ public class UpDataWLW : MonoBehaviour {
 		// The portrait sprite is loaded from Resources at Image/ plus the ID, e.g. Image/1003.
 		name.overrideSprite = Resources.Load( stringname.Trim(), typeof(Sprite) ) as Sprite;
 		InitMoxing(roleID);
-		roleName.text = role.role_name;
-		Atk.text = (role.role_Atk).ToString();
-		Armor.text = (role.role_Armor).ToString();
-		Hp.text = (role.role_hp).ToString();
-		RoleLv.text =  (player.Roledata[id].Role_lv).ToString();
+		roleName.text = info.role_name;
+		Atk.text = (info.role_Atk).ToString();
+		Armor.text = (info.role_Armor).ToString();
+		Hp.text = (info.role_hp).ToString();
+		RoleLv.text =  (player.Roledata[index].Role_lv).ToString();
 		RolelvName.text = GetLvName(roleID);
 
 		// 已出战
@@ -72,7 +72,7 @@ public class UpDataWLW : MonoBehaviour {
 			JieSuoButton.SetActive(false);
 			jingyan.SetActive(true);
 			// The level-up pack entry is hidden from level 100 up.
-			if(player.Roledata[id].Role_lv >= 100){
+			if(player.Roledata[index].Role_lv >= 100){
 				libao_shengji.SetActive(false);
 			}
 			else{
@@ -80,12 +80,12 @@ public class UpDataWLW : MonoBehaviour {
 			}
 			SetTiao(roleID);
 		}
-		else if(player.Roledata[id].Role_suo == true){
+		else if(player.Roledata[index].Role_suo == true){
 			YichuzhanObject.SetActive(false);
 			ChuZhanButton.SetActive(true);
 			JieSuoButton.SetActive(false);
 			jingyan.SetActive(true);
-			if(player.Roledata[id].Role_lv >= 100){
+			if(player.Roledata[index].Role_lv >= 100){
 				libao_shengji.SetActive(false);
 			}
 			else{
@@ -101,21 +101,18 @@ public class UpDataWLW : MonoBehaviour {
 			JieSuoButton.SetActive(true);
 			jingyan.SetActive(false);
 			libao_shengji.SetActive(false);
-			JieSuoGold.text = (role.role_gold).ToString();
+			JieSuoGold.text = (info.role_gold).ToString();
 		}
 	}
 	private void SetTiao(int id){
 		Player player = Player.GetInstance();
 		// Unlike InitWLWData, this indexes Roledata by ID minus 1001, so the array must be in ID
 		// order.
-		int _id = id-1001;
+		int index = id-1001;
 
-
-		int i = player.GetWLWexp(player.Roledata[_id].Role_lv+1);
 
 		// Fill is the hero's exp over GetWLWexp of the next level, e.g. 30 of 120 gives 0.25.
-		float player_tiao = (float)player.Roledata[_id].Role_exp/(float)i;
-		RoleExpTiao.fillAmount = player_tiao;
+		RoleExpTiao.fillAmount = (float)player.Roledata[index].Role_exp/(float)player.GetWLWexp(player.Roledata[index].Role_lv+1);
 	}
 	public void InitMoxing(int id){
 		int key  = id-1001;
@@ -135,24 +132,24 @@ public class UpDataWLW : MonoBehaviour {
 	/// Each of IDs 1001 to 1004 gets its own label, and any other ID falls through to the last one.
 	/// </summary>
 	private string GetLvName(int id){
-		string i = string.Empty;
+		string lvName = string.Empty;
 		if(id == 1001){
-			i = "猪猪侠等级:";
+			lvName = "猪猪侠等级:";
 		}
 		else if(id == 1002){
-			i = "超人强等级:";
+			lvName = "超人强等级:";
 		}
 		else if(id == 1003){
-			i = "菲菲等级:";
+			lvName = "菲菲等级:";
 		}
 		else if(id == 1004){
-			i = "波比等级:";
+			lvName = "波比等级:";
 		}
 		else {
-			i = "小呆呆等级:";
+			lvName = "小呆呆等级:";
 		}
 		
-		return i;
+		return lvName;
 	}
 
 }
