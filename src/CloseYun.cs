@@ -6,11 +6,11 @@ public class CloseYun : MonoBehaviour
 
 	public void OnClose()
 	{
-		GameObject gameObject= GameObject.Find("UI");
-		GameObject texiao = gameObject.transform.Find("Texiao").gameObject;
+		GameObject ui= GameObject.Find("UI");
+		GameObject texiao = ui.transform.Find("Texiao").gameObject;
 		texiao.SetActive(true);
 		
-		GameObject di = gameObject.transform.Find("Di").gameObject;
+		GameObject di = ui.transform.Find("Di").gameObject;
 		di.SetActive(false);
 		Invoke("CloseTX",2.0f);
 		Invoke("UpDateUI",1.3f);
@@ -26,8 +26,8 @@ public class CloseYun : MonoBehaviour
 	private void CloseTX()
 	{
 		
-		GameObject gameObject= GameObject.Find("UI");
-		GameObject texiao = gameObject.transform.Find("Texiao").gameObject;
+		GameObject ui= GameObject.Find("UI");
+		GameObject texiao = ui.transform.Find("Texiao").gameObject;
 		texiao.SetActive(false);
 	}
 

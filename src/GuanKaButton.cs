@@ -8,11 +8,11 @@ public class GuanKaButton : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject= GameObject.Find("UI");
-		GameObject texiao = gameObject.transform.Find("Texiao").gameObject;
+		GameObject ui= GameObject.Find("UI");
+		GameObject texiao = ui.transform.Find("Texiao").gameObject;
 		texiao.SetActive(true);
 
-		GameObject di = gameObject.transform.Find("Di").gameObject;
+		GameObject di = ui.transform.Find("Di").gameObject;
 		di.SetActive(false);
 
 		Player.GetInstance ().UpGuankaID = guankaID;
@@ -31,8 +31,8 @@ public class GuanKaButton : MonoBehaviour
 	private void CloseTX()
 	{
 		
-		GameObject gameObject= GameObject.Find("UI");
-		GameObject texiao = gameObject.transform.Find("Texiao").gameObject;
+		GameObject ui= GameObject.Find("UI");
+		GameObject texiao = ui.transform.Find("Texiao").gameObject;
 		texiao.SetActive(false);
 	}
 
@@ -41,9 +41,9 @@ public class GuanKaButton : MonoBehaviour
 		guankaID = id;
 	}
 
-	public void SetOR(bool type)
+	public void SetOR(bool unlocked)
 	{
-		or = type;
+		or = unlocked;
 	}
 
 	public int guankaID;
