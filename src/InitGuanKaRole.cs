@@ -21,7 +21,7 @@ public class InitGuanKaRole : MonoBehaviour
     {
         Player p = Player.GetInstance();
         mrole = new GameObject[5];
-        int id = p.player_roleID - 1001;
+        int roleIndex = p.player_roleID - 1001;
         int index = 0;
         p.GengHuanID = p.player_roleID;
         wlw.InitWLWData(p.player_roleID);
@@ -135,7 +135,7 @@ public class InitGuanKaRole : MonoBehaviour
         }
         for (int i = 0; i < 5; i++)
         {
-            if (i == id)
+            if (i == roleIndex)
             {
                 mrole[i].SetActive(true);
             }
@@ -254,10 +254,10 @@ public class InitGuanKaRole : MonoBehaviour
             a = "Image/GuanKa/" + GetNames(id + 1);
             tiao[2].overrideSprite = Resources.Load(a.Trim(), typeof(Sprite)) as Sprite;
         }
-        int idd = Player.GetInstance().player_roleID - 1001;
+        int roleIndex = Player.GetInstance().player_roleID - 1001;
         for (int i = 0; i < 5; i++)
         {
-            if (i == idd)
+            if (i == roleIndex)
             {
                 mrole[i].SetActive(true);
             }
@@ -269,16 +269,16 @@ public class InitGuanKaRole : MonoBehaviour
     }
     private string GetNames(int id)
     {
-        string s = string.Empty;
+        string guankaName = string.Empty;
         Player p = Player.GetInstance();
         for (int i = 0; i < 99; i++)
         {
             if(p.guankadate[i].id==id)
             {
-                s = p.guankadate[i].guankaName;
+                guankaName = p.guankadate[i].guankaName;
             }
         }
-        return s;
+        return guankaName;
     }
     public void SetScale()
     {
