@@ -37,7 +37,7 @@ using System.Collections.Generic;
                 return;
             }
             var tsize = text.fontSize;
-            var f = spacing * (float)tsize / 100.0f;
+            var letterOffset = spacing * (float)tsize / 100.0f;
 
             string[] lines = text.text.Split('\n');
 
@@ -68,7 +68,7 @@ using System.Collections.Generic;
 
             foreach (string line in lines)
             {
-                float fAdj = (line.Length - 1) * f * fAlignment;
+                float fAdj = (line.Length - 1) * letterOffset * fAlignment;
                 for (int i = 0; i < line.Length; i++)
                 {
                     int index1 = idx * 6 + 0;
@@ -87,7 +87,7 @@ using System.Collections.Generic;
                     var uiVertex5 = verts[index5];
                     var uiVertex6 = verts[index6];
 
-                    pos = Vector3.right * (f * i - fAdj);
+                    pos = Vector3.right * (letterOffset * i - fAdj);
 
                     uiVertex1.position += pos;
                     uiVertex2.position += pos;

@@ -11,19 +11,19 @@ public class MovieTest : MonoBehaviour {
 	public AudioClip[] clip;
 	public Renderer rend;
 
-	string[] str = new string[5];
+	string[] movies = new string[5];
 	void Start () {
 		int i = Player.GetInstance().player_roleID - 1001;
 		movAudio.clip = clip[i];
 		movAudio.Play();
 		// Index order follows role ID, not file name: ID 1002 plays 3101.mp4 and ID 1003 plays
 		// 2101.mp4.
-		str[0] = "1101.mp4";
-		str[1] = "3101.mp4";
-		str[2] = "2101.mp4";
-		str[3] = "4101.mp4";
-		str[4] = "5101.mp4";
-		Handheld.PlayFullScreenMovie(str[i],Color.black,FullScreenMovieControlMode.CancelOnInput);
+		movies[0] = "1101.mp4";
+		movies[1] = "3101.mp4";
+		movies[2] = "2101.mp4";
+		movies[3] = "4101.mp4";
+		movies[4] = "5101.mp4";
+		Handheld.PlayFullScreenMovie(movies[i],Color.black,FullScreenMovieControlMode.CancelOnInput);
 		Application.LoadLevelAsync("test");
 	}
 	void OutScene(){

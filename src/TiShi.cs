@@ -16,10 +16,10 @@ public class TiShi : MonoBehaviour
 
     public void SetTishiSprite(string name)
     {
-        string _image= "Image/TiShi/" + name;
+        string path= "Image/TiShi/" + name;
 
 
-        sprite.overrideSprite = Resources.Load(_image.Trim(), typeof(Sprite)) as Sprite;
+        sprite.overrideSprite = Resources.Load(path.Trim(), typeof(Sprite)) as Sprite;
 
         gen.transform.localScale =Vector3.zero;
 
