@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine's Component, Behaviour and MonoBehaviour (enabled, Invoke,
 // InvokeRepeating, CancelInvoke); the messages themselves are called by Engine's frames.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -13,12 +11,9 @@ namespace UnityEngine
         public override string name { get { return gameObject_.name; } set { gameObject_.name = value; } }
         public string tag { get { return gameObject_.tag; } set { gameObject_.tag = value; } }
 
-        public Component GetComponent(Type type) => gameObject_.GetComponent(type);
         public T GetComponent<T>() => gameObject_.GetComponent<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject_.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject_.GetComponentsInChildren<T>(includeInactive);
-        public void SendMessage(string methodName) { gameObject_.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { gameObject_.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -31,7 +26,6 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Schedule(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Engine.Cancel(this, null); }
         public void CancelInvoke(string methodName) { Engine.Cancel(this, methodName); }
     }
 }

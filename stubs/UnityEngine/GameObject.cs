@@ -78,7 +78,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             Tree().Where(go => includeInactive || go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().ToArray();
 
-        public void SendMessage(string methodName) { Send(methodName, null, false); }
         public void SendMessage(string methodName, object value) { Send(methodName, value, true); }
 
         void Send(string methodName, object value, bool withArg)

@@ -24,7 +24,6 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Object b ? this == b : o == null && destroyed;
         public override int GetHashCode() => id;
 
-        public static Object Instantiate(Object original) => Clone(original, null, default);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation);
         public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, default);
 
