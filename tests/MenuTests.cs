@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using AchievementNamespace;
 using Xunit;
 
 public class MenuTests
