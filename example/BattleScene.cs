@@ -10,8 +10,7 @@ public static class BattleScene
     // Distance between neighbouring spawn points of the 3x3 grid (monsters appear up to 10 past theirs).
     public const float Spacing = 8f;
 
-    // Each hero's skill classes in the order of its skill slots 1-3 (the skill table's role_skillID_1..3),
-    // with the method its button calls.
+    // Each hero's skill classes in the order of its skill slots 1-3 (the skill table's role_skillID_1..3).
     static readonly string[][] skills =
     {
         new[] { "Skill1_2", "Skill1_1", "Skill1_3" },

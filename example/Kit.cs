@@ -26,9 +26,9 @@ public static class Kit
         return t;
     }
 
-    public static Image Image(string name, GameObject parent, bool active = true)
+    public static Image Image(string name, GameObject parent)
     {
-        return Add<Image>(name, parent, active);
+        return Add<Image>(name, parent);
     }
 
     // name1..nameN (or named by the given ids) under parent.
