@@ -46,18 +46,18 @@ public static class Program
     public static string Execute(string line)
     {
         int errors = Engine.Errors.Count;
-        string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+        string[] words = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
         string output = "";
         try
         {
-            switch (w.Length == 0 ? "" : w[0])
+            switch (words.Length == 0 ? "" : words[0])
             {
                 case "": break;
-                case "call" when w.Length >= 3: output = Call(w[1], w[2], w.Length > 3 ? w[3] : null); break;
-                case "press" when w.Length == 2: output = Press(w[1]); break;
-                case "wait" when w.Length == 2: Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
-                case "key" when w.Length == 2: Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); Engine.Step(); break;
-                case "show": output = Show(w.Length > 1 ? w[1] : null); break;
+                case "call" when words.Length >= 3: output = Call(words[1], words[2], words.Length > 3 ? words[3] : null); break;
+                case "press" when words.Length == 2: output = Press(words[1]); break;
+                case "wait" when words.Length == 2: Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+                case "key" when words.Length == 2: Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); Engine.Step(); break;
+                case "show": output = Show(words.Length > 1 ? words[1] : null); break;
                 case "quit": Application.Quit(); break;
                 default: output = "usage: call <path> <method> [arg] | press <path> | wait <seconds> | key <KeyCode> | show [path] | quit\n"; break;
             }
@@ -84,9 +84,9 @@ public static class Program
     static Transform Walk(IEnumerable<Transform> level, string[] parts, int k)
     {
         string name = parts[k];
-        int b = name.LastIndexOf('['), n;
-        if (b <= 0 || !name.EndsWith("]") || !int.TryParse(name.Substring(b + 1, name.Length - b - 2), out n)) n = 0;
-        else name = name.Substring(0, b);
+        int bracket = name.LastIndexOf('['), n;
+        if (bracket <= 0 || !name.EndsWith("]") || !int.TryParse(name.Substring(bracket + 1, name.Length - bracket - 2), out n)) n = 0;
+        else name = name.Substring(0, bracket);
         IEnumerable<Transform> matches = level.Where(t => t.name == name);
         if (n > 0) matches = matches.Skip(n - 1).Take(1);
         foreach (Transform t in matches)

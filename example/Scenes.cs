@@ -9,9 +9,9 @@ public static class Scenes
     public const string Loading = "Loading";
     public const string Test = "test";
 
-    public static void Build(Scene s, LoadSceneMode m)
+    public static void Build(Scene scene, LoadSceneMode mode)
     {
-        switch (s.name)
+        switch (scene.name)
         {
             case Boot: BootScene.Build(); break;
             case MainUI: MainUIScene.Build(); break;
@@ -21,7 +21,7 @@ public static class Scenes
             default:
                 // Every stage of the stage table is one battle scene.
                 foreach (GuankaDiaoluo g in Player.GetInstance().guankadate)
-                    if (g.guankaName == s.name) { BattleScene.Build(); break; }
+                    if (g.guankaName == scene.name) { BattleScene.Build(); break; }
                 break;
         }
     }
