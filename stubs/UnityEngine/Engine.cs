@@ -126,7 +126,7 @@ namespace UnityEngine
 
         internal static void Cancel(Behaviour target, string method)
         {
-            invokes.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
+            invokes.RemoveAll(i => i.target == (object)target && i.method == method);
         }
 
         static void RunInvokes()

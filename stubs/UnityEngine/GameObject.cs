@@ -78,14 +78,12 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             Tree().Where(go => includeInactive || go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().ToArray();
 
-        public void SendMessage(string methodName, object value) { Send(methodName, value, true); }
-
-        void Send(string methodName, object value, bool withArg)
+        public void SendMessage(string methodName, object value)
         {
             bool found = false;
             if (activeInHierarchy)
                 foreach (var c in components.ToArray())
-                    if (c is Behaviour && !c.destroyed) found |= Engine.Call(c, methodName, value, withArg);
+                    if (c is Behaviour && !c.destroyed) found |= Engine.Call(c, methodName, value, true);
             if (!found) Console.Error.WriteLine("SendMessage " + methodName + " has no receiver! (" + name + ")");
         }
 
